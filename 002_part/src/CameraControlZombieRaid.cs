@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Player robot controller. It owns health, shield, ammo and cooldowns, and reports to GameContrl

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 [Serializable]
 [RequireComponent(typeof(AudioSource), typeof(Rigidbody))]

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+// What BrakeLights reads of a car: 1 while braking, 0 otherwise.
+[Serializable]
+public class CarController : MonoBehaviour
+{
+	public float brakeInput;
+}

@@ -1,0 +1,271 @@
+// Stand-in for the Unity engine (not Unity itself): animation, sound, rendering, GUI, input and the
+// application services, each kept plain: state is recorded, nothing is drawn or played.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public class RequireComponent : Attribute
+	{
+		internal readonly Type[] types;
+		public RequireComponent(Type type) { types = new[] { type }; }
+		public RequireComponent(Type type, Type type2) { types = new[] { type, type2 }; }
+	}
+
+	public static class Time
+	{
+		public static float time { get; internal set; }
+		public static float deltaTime { get; internal set; }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Host.Log.Add(message?.ToString()); Console.WriteLine(message); }
+		public static void LogError(object message) { Host.Log.Add(message?.ToString()); Console.Error.WriteLine(message); }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public float speed = 1, length = 1, time;
+		public WrapMode wrapMode;
+	}
+
+	// Clips play by name: a Once clip ends after length / speed, a Loop clip keeps playing.
+	public class Animation : Behaviour
+	{
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		AnimationState playing;
+		public WrapMode wrapMode;
+		public string clip;
+
+		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState { name = name };
+		public bool isPlaying => playing != null;
+		public bool IsPlaying(string name) => playing?.name == name;
+		public bool Play() => clip != null && Play(clip);
+		public bool Play(string name) { playing = this[name]; playing.time = 0; return true; }
+		public void CrossFade(string name) { if (playing?.name != name) Play(name); }
+		public void CrossFade(string name, float fadeLength) => CrossFade(name);
+		public void Stop() => playing = null;
+
+		internal override void EngineUpdate()
+		{
+			if (playing == null) return;
+			playing.time += Time.deltaTime * playing.speed;
+			var mode = playing.wrapMode != WrapMode.Default ? playing.wrapMode : wrapMode;
+			if (mode != WrapMode.Loop && mode != WrapMode.PingPong && mode != WrapMode.ClampForever && playing.time >= playing.length) playing = null;
+		}
+	}
+
+	public class Animator : Behaviour
+	{
+		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		public void SetBool(string name, bool value) => parameters[name] = value;
+		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
+		public void SetInteger(string name, int value) => parameters[name] = value;
+		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? (int)v : 0;
+	}
+
+	public class AudioClip : Object
+	{
+		public float length { get; private set; }
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
+			new AudioClip { name = name, length = (float)lengthSamples / frequency };
+	}
+
+	// A clip "plays" for its length; PlayOneShot calls are counted per clip.
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1, pitch = 1;
+		public bool loop;
+		float endTime = -1;
+		public readonly List<AudioClip> played = new List<AudioClip>();
+		public bool isPlaying => loop ? endTime >= 0 : Time.time < endTime;
+		public void Play() { if (clip) { played.Add(clip); endTime = Time.time + clip.length / Math.Max(Math.Abs(pitch), 0.01f); } }
+		public void Stop() => endTime = -1;
+		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
+		public void PlayOneShot(AudioClip c, float volumeScale) { if (c) { played.Add(c); endTime = Math.Max(endTime, Time.time + c.length); } }
+	}
+
+	public class Texture : Object
+	{
+		public int width { get; protected set; }
+		public int height { get; protected set; }
+	}
+	public class Texture2D : Texture
+	{
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+	}
+	public class Material : Object
+	{
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
+		public Color color = Color.white;
+	}
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		Material mat;
+		public Material material { get => mat ??= new Material(); set => mat = value; }
+		public Material sharedMaterial { get => material; set => material = value; }
+	}
+	public class LineRenderer : Renderer
+	{
+		public readonly Vector3[] positions = new Vector3[2];
+		public void SetPosition(int index, Vector3 position) => positions[index] = position;
+	}
+	public class LensFlare : Behaviour
+	{
+		public float brightness = 1;
+	}
+	public class ParticleEmitter : Component
+	{
+		public bool emit;
+		public int particleCount { get; private set; }
+		public void Emit() => particleCount++;
+		public void Emit(int count) => particleCount += count;
+	}
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public void Play() => isPlaying = true;
+		public void Stop() => isPlaying = false;
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60;
+		public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
+		// A perspective projection: screen pixels, origin bottom left, z = distance in front.
+		public Vector3 WorldToScreenPoint(Vector3 p)
+		{
+			Vector3 v = transform.InverseTransformPoint(p);
+			float f = Screen.height / 2f / (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+			return v.z == 0 ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0)
+				: new Vector3(Screen.width / 2f + v.x / v.z * f, Screen.height / 2f + v.y / v.z * f, v.z);
+		}
+	}
+
+	// A GUITexture covers pixelInset offset by its position in screen fractions.
+	public class GUITexture : Behaviour
+	{
+		public Texture texture;
+		public Rect pixelInset;
+		public bool HitTest(Vector3 screenPosition)
+		{
+			Vector3 p = transform.position;
+			var r = new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
+			return r.Contains(screenPosition);
+		}
+	}
+	public class GUIText : Behaviour
+	{
+		public string text = "";
+	}
+
+	public static class GUI
+	{
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static bool enabled = true;
+		public static int depth;
+		internal static void BeginFrame() { matrix = Matrix4x4.identity; enabled = true; depth = 0; }
+
+		static Rect ToScreen(Rect r)
+		{
+			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x, r.y)), b = matrix.MultiplyPoint3x4(new Vector3(r.xMax, r.yMax));
+			return new Rect(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Abs(b.x - a.x), Math.Abs(b.y - a.y));
+		}
+		// True in the frame the mouse is pressed inside the rect (GUI space: origin top left, through GUI.matrix).
+		public static bool Button(Rect position, string text)
+		{
+			if (!enabled || !Input.GetMouseButtonDown(0)) return false;
+			Vector3 m = Input.mousePosition;
+			return position.Contains(matrix.inverse.MultiplyPoint3x4(new Vector3(m.x, Screen.height - m.y)));
+		}
+		public static void DrawTexture(Rect position, Texture image) => Host.Drawn.Add((ToScreen(position), image));
+	}
+
+	public struct Touch
+	{
+		public int fingerId { get; internal set; }
+		public Vector2 position { get; internal set; }
+		public Vector2 deltaPosition { get; internal set; }
+		public TouchPhase phase { get; internal set; }
+	}
+
+	public static class Input
+	{
+		static readonly List<Touch> current = new List<Touch>();
+		static bool mouseDown, mouseWasDown;
+		public static Vector3 mousePosition { get; private set; }
+		public static Touch[] touches => current.ToArray();
+		public static int touchCount => current.Count;
+		public static Touch GetTouch(int index) => current[index];
+		public static bool GetMouseButton(int button) => button == 0 && mouseDown;
+		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown && !mouseWasDown;
+		public static bool GetMouseButtonUp(int button) => button == 0 && !mouseDown && mouseWasDown;
+
+		internal static void Reset() { current.Clear(); mouseDown = mouseWasDown = false; mousePosition = Vector3.zero; }
+		internal static void SetMouse(Vector2 position, bool down) { mousePosition = position; mouseDown = down; }
+		internal static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
+		{
+			int i = current.FindIndex(t => t.fingerId == fingerId);
+			var delta = i >= 0 ? position - current[i].position : Vector2.zero;
+			var touch = new Touch { fingerId = fingerId, position = position, deltaPosition = delta, phase = phase };
+			if (i >= 0) current[i] = touch; else current.Add(touch);
+		}
+		internal static void EndFrame()
+		{
+			mouseWasDown = mouseDown;
+			current.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+			for (int i = 0; i < current.Count; i++)
+				current[i] = new Touch { fingerId = current[i].fingerId, position = current[i].position, phase = TouchPhase.Stationary };
+		}
+	}
+
+	public static class Application
+	{
+		public static string loadedLevelName { get; private set; } = "";
+		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static readonly List<string> openedURLs = new List<string>();
+		internal static void Reset() { loadedLevelName = ""; openedURLs.Clear(); internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
+		public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("OpenURL " + url); }
+		public static void LoadLevel(string name) { loadedLevelName = name; Debug.Log("LoadLevel " + name); }
+		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
+	}
+	public class AsyncOperation : YieldInstruction { }
+
+	public static class Screen
+	{
+		public static int width { get; internal set; } = 1024;
+		public static int height { get; internal set; } = 768;
+		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+	}
+
+	// Saved in memory for the run.
+	public static class PlayerPrefs
+	{
+		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		public static bool HasKey(string key) => prefs.ContainsKey(key);
+		public static void DeleteKey(string key) => prefs.Remove(key);
+		public static void DeleteAll() => prefs.Clear();
+		public static void SetInt(string key, int value) => prefs[key] = value;
+		public static void SetFloat(string key, float value) => prefs[key] = value;
+		public static void SetString(string key, string value) => prefs[key] = value;
+		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+		public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+		public static void Save() { }
+	}
+}
