@@ -17,13 +17,13 @@ public class ConstrainMotion : MonoBehaviour
 			var tempVel = transform.InverseTransformDirection ( GetComponent<Rigidbody>().velocity );
 			
 			if ( !xMotion )
-				tempVel.x = 1;
+				tempVel.x = 0;
 			
 			if ( !yMotion )
 				tempVel.y = 0;
 			
 			if ( !zMotion )
-				tempVel.z = 1;
+				tempVel.z = 0;
 			
 			// Works in the body's local axes. VelocityChange applies the negated velocity
 			// instantly, ignoring mass. A Rigidbody is required.
