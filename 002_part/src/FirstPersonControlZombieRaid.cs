@@ -356,11 +356,11 @@ public class FirstPersonControlZombieRaid : MonoBehaviour{
 			   	}
 			    else if (!Dead && dist <= 3.5) {
 			    	MyAnim.Play(mYHitting);
-			    	// fireRate of 2 limits the player to one GotHit message every 2 seconds while
-			    	// in attack range.
+			    	// fireRate of 2 limits the player to one GotHit message of 1 damage every 2
+			    	// seconds while in attack range.
 			    	if (Time.time > nextFire) {
 						nextFire = Time.time + fireRate;
-			    		Player.gameObject.SendMessage("GotHit");
+			    		Player.gameObject.SendMessage("GotHit", 1);
 					}
 			    }
 	}

@@ -13,9 +13,8 @@ public class GrenadeExplosionZRaid : MonoBehaviour{
 	
 	public void Start () {
 		Player = ((GameObject)GameObject.FindWithTag("Player"));
-		// Explode and ExplodeinTime both wait 1 second; hitsomething decides which one acts, so
-		// only one explosion ever happens.
-		StartCoroutine( Explode () );
+		// ExplodeinTime blasts after 1 second unless a direct hit came first; hitsomething makes
+		// sure only one explosion ever happens.
 		Destroy( gameObject , 8.0f);
 		
 		StartCoroutine( ExplodeinTime () );

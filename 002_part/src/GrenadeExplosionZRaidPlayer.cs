@@ -101,12 +101,12 @@ public class GrenadeExplosionZRaidPlayer : MonoBehaviour{
 				    	 Destroy (hit.GetComponent<Collider>().gameObject);
 				    	}
 				      if (hit.GetComponent<Collider>().gameObject.layer == 17) {
-				      // Damage is impact × 10, 6 with the default 0.6; DontRequireReceiver stops
-				      // an error on objects without GotHit.
-				      hit.gameObject.SendMessage("GotHit",(GrenadeLauncherImpact * 10),SendMessageOptions.DontRequireReceiver);
+				      // Damage is impact × 10 sent as the int GotHit takes, 6 with the default 0.6;
+				      // DontRequireReceiver stops an error on objects without GotHit.
+				      hit.gameObject.SendMessage("GotHit",(int)(GrenadeLauncherImpact * 10),SendMessageOptions.DontRequireReceiver);
 				    } else if (hit.GetComponent<Collider>().gameObject.layer == 16)
 				       if (hit.GetComponent<Collider>().gameObject.active == true)
-				      hit.gameObject.SendMessage("GotHit",(GrenadeLauncherImpact * 10),SendMessageOptions.DontRequireReceiver);
+				      hit.gameObject.SendMessage("GotHit",(int)(GrenadeLauncherImpact * 10),SendMessageOptions.DontRequireReceiver);
 				}
 				
 				

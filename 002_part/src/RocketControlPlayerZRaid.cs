@@ -23,8 +23,8 @@ public class RocketControlPlayerZRaid : UnityEngine.MonoBehaviour
 	private float RocketLauncherRange;
 	public void Start()
 	{
-		// Upgrade levels default to 0.8 when never saved. Damage is Impact * 10 (8 by default),
-		// and the blast reaches 7 + Range * 5 (11 by default).
+		// Upgrade levels default to 0.8 when never saved. Damage is Impact * 10 sent as an int (8 by
+		// default), and the blast reaches 7 + Range * 5 (11 by default).
 		if (UnityEngine.PlayerPrefs.HasKey("RocketLauncherImpact") == true) RocketLauncherImpact = UnityEngine.PlayerPrefs.GetFloat("RocketLauncherImpact"); else RocketLauncherImpact = 0.8f;
 		UnityEngine.MonoBehaviour.print("RocketLauncherImpact " + RocketLauncherImpact);
 		if (UnityEngine.PlayerPrefs.HasKey("RocketLauncherRange") == true) RocketLauncherRange = UnityEngine.PlayerPrefs.GetFloat("RocketLauncherRange"); else RocketLauncherRange = 0.8f;
@@ -77,7 +77,7 @@ public class RocketControlPlayerZRaid : UnityEngine.MonoBehaviour
 
 			}
 			if (hit.GetComponent<UnityEngine.Collider>().gameObject.layer == 17)
-				hit.gameObject.SendMessage("GotHit", RocketLauncherImpact * 10, UnityEngine.SendMessageOptions.DontRequireReceiver);
+				hit.gameObject.SendMessage("GotHit", (int)(RocketLauncherImpact * 10), UnityEngine.SendMessageOptions.DontRequireReceiver);
 
 			// Objects on layer 10 are replaced by land-mine particles and removed.
 			if (hit.GetComponent<UnityEngine.Collider>().gameObject.layer == 10)
@@ -86,7 +86,7 @@ public class RocketControlPlayerZRaid : UnityEngine.MonoBehaviour
 				UnityEngine.Object.Destroy(hit.GetComponent<UnityEngine.Collider>().gameObject);
 			}
 			if (hit.GetComponent<UnityEngine.Collider>().gameObject.layer == 16 && hit.GetComponent<UnityEngine.Collider>().gameObject.active == true)
-				hit.gameObject.SendMessage("GotHit", RocketLauncherImpact * 10, UnityEngine.SendMessageOptions.DontRequireReceiver);
+				hit.gameObject.SendMessage("GotHit", (int)(RocketLauncherImpact * 10), UnityEngine.SendMessageOptions.DontRequireReceiver);
 		}
 		// The rocket destroys itself after spawning the effect, which also ends the pending timer.
 		UnityEngine.Object.Instantiate(explosionPrefab, explosionPosition, gameObject.transform.rotation);
@@ -122,9 +122,9 @@ public class RocketControlPlayerZRaid : UnityEngine.MonoBehaviour
 					UnityEngine.Object.Destroy(hit.GetComponent<UnityEngine.Collider>().gameObject);
 				}
 				if (hit.GetComponent<UnityEngine.Collider>().gameObject.layer == 16 && hit.GetComponent<UnityEngine.Collider>().gameObject.active == true)
-					hit.gameObject.SendMessage("GotHit", RocketLauncherImpact * 10, UnityEngine.SendMessageOptions.DontRequireReceiver);
+					hit.gameObject.SendMessage("GotHit", (int)(RocketLauncherImpact * 10), UnityEngine.SendMessageOptions.DontRequireReceiver);
 				if (hit.GetComponent<UnityEngine.Collider>().gameObject.layer == 17 && hit.GetComponent<UnityEngine.Collider>().gameObject.active == true)
-					hit.gameObject.SendMessage("GotHit", RocketLauncherImpact * 10, UnityEngine.SendMessageOptions.DontRequireReceiver);
+					hit.gameObject.SendMessage("GotHit", (int)(RocketLauncherImpact * 10), UnityEngine.SendMessageOptions.DontRequireReceiver);
 
 
 			}

@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public struct JointSpring
 	{
-		public float spring, damper, targetPosition;
+		public float spring, damper;
 	}
 
 	public struct WheelFrictionCurve
@@ -15,13 +15,11 @@ namespace UnityEngine
 	public struct WheelHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
-		public Collider collider;
 	}
 
 	public class WheelCollider : Collider
 	{
-		public float radius = 0.5f, suspensionDistance = 0.3f, motorTorque, brakeTorque, steerAngle;
+		public float radius = 0.5f, suspensionDistance = 0.3f;
 		public JointSpring suspensionSpring;
 		public WheelFrictionCurve forwardFriction, sidewaysFriction;
 		internal override float Radius => radius;
@@ -33,12 +31,13 @@ namespace UnityEngine
 			float reach = radius + suspensionDistance;
 			Vector3 p = transform.position;
 			hit = default;
+			bool was = enabled;
 			enabled = false;
 			bool below = Physics.Raycast(p, Vector3.down, out RaycastHit ray, reach);
-			enabled = true;
-			if (below) { hit = new WheelHit { point = ray.point, normal = ray.normal, collider = ray.collider }; return true; }
+			enabled = was;
+			if (below) { hit = new WheelHit { point = ray.point }; return true; }
 			if (p.y < 0 || p.y > reach) return false;
-			hit = new WheelHit { point = new Vector3(p.x, 0, p.z), normal = Vector3.up };
+			hit = new WheelHit { point = new Vector3(p.x, 0, p.z) };
 			return true;
 		}
 	}

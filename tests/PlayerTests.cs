@@ -1,0 +1,299 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Job 20: the player's robot, with the HUD it reports to and what it shoots, opens and spots.
+public class PlayerTests : SceneTest
+{
+	// A zombie's or drone's body: keeps what the player sends it.
+	class Body : MonoBehaviour
+	{
+		public int damage, gameOver, continued;
+		void GotHit(int val) => damage += val;
+		void GameOver() => gameOver++;
+		void Continue() => continued++;
+	}
+
+	CameraControlZombieRaid player;
+	GameController hud;
+	AudioSource sound;
+
+	static T Part<T>(string name, Vector3 position) where T : Component => Make(name, position).AddComponent<T>();
+
+	void Build()
+	{
+		var go = Make("Player", Vector3.zero, "Player");
+		sound = go.AddComponent<AudioSource>();
+		go.AddComponent<CharacterController>();
+		player = go.AddComponent<CameraControlZombieRaid>();
+		string[] prefabs = { "bullet", "Blood", "Explode", "Explode2", "Grenade", "Bazoca" };
+		foreach (var f in typeof(CameraControlZombieRaid).GetFields().Where(f => f.GetValue(player) == null))
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(player, AudioClip.Create(f.Name, 441, 1, 44100, false));
+			else if (f.FieldType == typeof(ParticleEmitter)) f.SetValue(player, Part<ParticleEmitter>(f.Name, new Vector3(0, 0.5f, 0.5f)));
+			else if (f.FieldType == typeof(GameObject))
+				f.SetValue(player, prefabs.Contains(f.Name) ? Host.Prefab(Make(f.Name, Vector3.zero, f.Name)) : Make(f.Name, Vector3.zero));
+		player.GunShotMuzzle = new[] { Part<ParticleEmitter>("Muzzle1", new Vector3(0.3f, 0.5f, 0.5f)), Part<ParticleEmitter>("Muzzle2", new Vector3(-0.3f, 0.5f, 0.5f)) };
+		var cam = Make("Camera", new Vector3(0, 2, -3));
+		cam.AddComponent<AudioSource>();
+		cam.AddComponent<CameraFocusControl>();
+		player.MyCamera = cam.AddComponent<Camera>();
+		player.MyAnimation = go.AddComponent<Animator>();
+		player.RobotAnim = go.AddComponent<Animation>();
+		player.MyBlood = Part<ParticleSystem>("MyBlood", Vector3.zero);
+		player.lineRenderer = Part<LineRenderer>("Zap", Vector3.zero);
+		player.Weapons = Enumerable.Range(0, 8).Select(i => Make("Weapon" + i, Vector3.zero)).ToArray();
+		player.DieSounds = Enumerable.Range(0, 11).Select(i => AudioClip.Create("Die" + i, 441, 1, 44100, false)).ToArray();
+		player.MyLayerMask = ~0;
+		player.GameContrl = Make("GameController", Vector3.zero);
+		hud = player.GameContrl.AddComponent<GameController>();
+		hud.Player = player;
+		foreach (var f in typeof(GameController).GetFields())
+			if (f.FieldType == typeof(UILabel)) f.SetValue(hud, Part<UILabel>(f.Name, Vector3.zero));
+			else if (f.FieldType == typeof(GameObject)) { var o = Make(f.Name, Vector3.zero); o.SetActive(false); f.SetValue(hud, o); }
+	}
+
+	static Body Target(string tag, Vector3 position)
+	{
+		var go = Make(tag, position, tag);
+		go.AddComponent<SphereCollider>();
+		return go.AddComponent<Body>();
+	}
+
+	static GameObject Pickup(int layer)
+	{
+		var go = Make("Pickup" + layer, Vector3.zero);
+		go.layer = layer;
+		go.AddComponent<SphereCollider>().isTrigger = true;
+		Host.Step();
+		return go;
+	}
+
+	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+	int Played(AudioClip clip) => sound.played.Count(c => c == clip);
+	static void NoGaps() => Assert.DoesNotContain(Host.Log, l => l.Contains("no receiver") || l.Contains("Failed to call"));
+
+	[Fact]
+	public void MachineGunHitsAZombieAheadAndTheHudShowsWhatThePlayerSends()
+	{
+		Build();
+		var zombie = Target("Zombie", new Vector3(0, 0.5f, 10));
+		Host.Step();
+		player.SendMessage("TriggerShoot", true);
+		Host.Run(0.5f);
+		Assert.Equal(5, zombie.damage);
+		Assert.Equal(5, Count("Blood"));
+		Host.Run(2);
+		Assert.True(player.Reloading.activeSelf);
+		Assert.Equal(20, zombie.damage);
+		player.SendMessage("TriggerShoot", false);
+		Assert.False(player.Reloading.activeSelf);
+		player.SendMessage("ChangeWeapon", 2);
+		player.SendMessage("GotHit", 3);
+		Assert.Equal("35", hud.BulletsLabel.text);
+		Assert.Equal("7", hud.HealthLabel.text);
+		NoGaps();
+	}
+
+	[Fact]
+	public void SweepWeaponsShareOneCooldownAndABarrelBlowsUpAtItsHitPoints()
+	{
+		Build();
+		var zombie = Target("Zombie", new Vector3(0, 0, 20));
+		var barrel = Make("Barrel", new Vector3(0.5f, 0, 8), "Barrel");
+		barrel.AddComponent<SphereCollider>();
+		var hp = barrel.AddComponent<BarrelControl>();
+		hp.HitPoints = 6;
+		hp.Explosion = Host.Prefab(Make("Boom", Vector3.zero, "Boom"));
+		Host.Step();
+		player.SendMessage("ChangeWeapon", 2);
+		Assert.True(player.Weapons[0].activeSelf);
+		Assert.False(player.Weapons[7].activeSelf);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
+		Assert.Equal("34", hud.BulletsLabel.text);
+		Assert.Equal(2, zombie.damage);
+		player.SendMessage("ChangeWeapon", 4);
+		Host.Run(2);
+		Assert.True(player.Reloading.activeSelf);
+		Assert.Equal("20", hud.BulletsLabel.text);
+		Assert.True(barrel);
+		Host.Run(0.3f);
+		Assert.Equal("19", hud.BulletsLabel.text);
+		Assert.Equal(7, zombie.damage);
+		Assert.False(barrel);
+		Assert.Equal(1, Count("Boom"));
+		NoGaps();
+	}
+
+	[Fact]
+	public void GrenadeRocketFlameAndEnergyFireTheirOwnWayUntilOutOfAmmo()
+	{
+		PlayerPrefs.SetFloat("RocketRate", 0.1f);
+		Build();
+		var near = Target("Zombie", new Vector3(0, 0, 10));
+		var far = Target("Zombie", new Vector3(30, 0, 10));
+		var drone = Target("Drone", new Vector3(-5, 0, 10));
+		Host.Step();
+		player.SendMessage("ChangeWeapon", 5);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
+		Assert.Equal(1, Count("Grenade"));
+		Assert.Equal("6", hud.BulletsLabel.text);
+		player.SendMessage("ChangeWeapon", 7);
+		Host.Run(3);
+		Assert.Equal(5, Count("Bazoca"));
+		Assert.Equal("0", hud.BulletsLabel.text);
+		Assert.True(player.OutOfAmmoLabel.activeSelf);
+		player.SendMessage("ChangeWeapon", 6);
+		Host.Run(0.2f);
+		Assert.True(player.Flame.activeSelf);
+		Assert.Equal("7", hud.BulletsLabel.text);
+		Host.Run(0.3f);
+		Assert.False(player.Flame.activeSelf);
+		player.SendMessage("TriggerShoot", false);
+		Assert.True(near.damage > 0);
+		int burnt = near.damage;
+		player.SendMessage("ChangeWeapon", 8);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
+		Assert.Equal("4", hud.BulletsLabel.text);
+		Assert.Equal(0, drone.damage);
+		Host.Run(0.3f);
+		Assert.True(player.Reloading.activeSelf);
+		Assert.Equal(10, drone.damage);
+		Assert.Equal(0, far.damage);
+		Assert.True(near.damage > burnt);
+		NoGaps();
+	}
+
+	[Fact]
+	public void AtZeroHealthTheRobotDiesAndContinueRevivesItWithFiveSecondsOfImmunity()
+	{
+		PlayerPrefs.SetInt("Head03", 0);
+		PlayerPrefs.SetInt("Armor01", 0);
+		PlayerPrefs.SetInt("Armor03", 0);
+		PlayerPrefs.SetFloat("CurEffectsVolume", 0.4f);
+		Build();
+		var zombie = Target("Zombie", new Vector3(0, 0.5f, 10));
+		var drone = Target("Drone", new Vector3(0, 5, 30));
+		Host.Step();
+		Assert.Equal(20f, player.Health);
+		Assert.Equal(0.4f, sound.volume);
+		player.SendMessage("GotHit", 16);
+		Assert.Equal(1, Played(player.EnergyLowSound));
+		Assert.False(hud.ContinuePanel.activeSelf);
+		player.SendMessage("GotHit", 4);
+		Assert.Equal("0", hud.HealthLabel.text);
+		Assert.True(hud.ContinuePanel.activeSelf);
+		Assert.Equal((1, 1), (zombie.gameOver, drone.gameOver));
+		player.SendMessage("TriggerShoot", true);
+		player.SendMessage("GotHit", 5);
+		Host.Run(0.5f);
+		Assert.Equal(0, zombie.damage);
+		Assert.Equal(1, Played(player.DieSound));
+		player.SendMessage("ContinuePlaying");
+		Assert.Equal((1, 1), (zombie.continued, drone.continued));
+		player.SendMessage("GotHit", 3);
+		Assert.Equal(20f, player.Health);
+		Host.Run(5.1f);
+		player.SendMessage("GotHit", 3);
+		Assert.Equal(17f, player.Health);
+		player.SendMessage("CancelContinue");
+		Assert.Equal(1, Played(player.GameOverSound));
+		NoGaps();
+	}
+
+	[Fact]
+	public void EachPickupLayerHasItsEffectSavedKeyAndHudMessage()
+	{
+		Build();
+		var door = Make("Door", Vector3.zero);
+		var gate = Make("Gate", new Vector3(0, 0, 50));
+		gate.layer = 15;
+		gate.AddComponent<SphereCollider>().isTrigger = true;
+		gate.AddComponent<GateControl>().Door = door;
+		Host.Step();
+		Pickup(14);
+		Assert.Equal(8f, player.Health);
+		Assert.True(Pickup(11) == null);
+		Assert.Equal("10", hud.HealthLabel.text);
+		Pickup(10);
+		Pickup(31);
+		Assert.Equal(7f, player.Health);
+		Assert.Equal(2, Count("Explode2"));
+		Pickup(12);
+		Assert.Equal("1", hud.CoinsLabel.text);
+		gate.transform.position = Vector3.zero;
+		Host.Step();
+		Assert.False(door.activeSelf);
+		Assert.True(hud.GateTimer.activeSelf);
+		string[] keys = { "Head02", "Head03", "Armor01", "Armor02", "Armor03" };
+		for (int i = 0; i < 5; i++)
+		{
+			Pickup(18 + i);
+			Assert.True(PlayerPrefs.HasKey(keys[i]));
+			Assert.Equal("Found " + keys[i].Replace("0", " 0"), hud.FoundLabel.text);
+		}
+		Pickup(11);
+		Assert.Equal(21f, player.Health);
+		int[] full = { 40, 35, 20, 7, 8, 5, 5 };
+		for (int i = 0; i < 7; i++)
+		{
+			player.SendMessage("ChangeWeapon", i == 0 ? 3 : i == 1 ? 2 : i + 2);
+			hud.BulletsLabel.text = "";
+			Pickup(23 + i);
+			Assert.Equal(full[i].ToString(), hud.BulletsLabel.text);
+		}
+		Pickup(13);
+		Assert.True(player.Shield.activeSelf && hud.ShieldIcon.activeSelf);
+		player.SendMessage("GotHit", 5);
+		Assert.Equal(21f, player.Health);
+		Host.Run(10);
+		Assert.False(player.Shield.activeSelf || hud.ShieldIcon.activeSelf);
+		Pickup(30);
+		Assert.Equal("Found Jet Pack", hud.FoundLabel.text);
+		player.SendMessage("GotHit", 5);
+		Assert.Equal(21f, player.Health);
+		Assert.False(player.Shield.activeSelf);
+		NoGaps();
+	}
+
+	[Fact]
+	public void SpottedCountCoverLanesAndTheCameraTurningToAVehicle()
+	{
+		Build();
+		Host.Step(2);
+		player.SendMessage("OutOfCover");
+		Assert.Equal("", hud.CoverLabel.text);
+		player.SendMessage("SpotZombie");
+		player.SendMessage("SpotZombie");
+		Assert.Equal("2", hud.ZombiesLabel.text);
+		Assert.Equal(2, player.MyAnimation.GetInteger("ZombieCount"));
+		Assert.Equal(1, Played(player.EnemySpotedSound));
+		player.SendMessage("PassedMe");
+		player.SendMessage("CoinCollect", 3);
+		Assert.Equal(("0", "3"), (hud.ZombiesLabel.text, hud.CoinsLabel.text));
+		player.SendMessage("OutOfCover");
+		Assert.Equal("", hud.CoverLabel.text);
+		var cam = player.MyCamera.transform;
+		var before = cam.forward;
+		player.SendMessage("SpotVehicle", new Vector3(10, 2, 7));
+		Assert.True((cam.forward - new Vector3(1, 0, 1).normalized).magnitude < 0.01f);
+		Assert.Equal("16", hud.ZombiesLabel.text);
+		Assert.True(hud.CoverButton.activeSelf);
+		Host.Run(1.1f);
+		Assert.True(cam.forward == before);
+		player.SendMessage("OutOfCover");
+		Assert.Equal("Take Cover", hud.CoverLabel.text);
+		Assert.False(player.MyAnimation.GetBool("Ducking"));
+		player.SendMessage("OutOfCover");
+		Assert.Equal("Out Of Cover", hud.CoverLabel.text);
+		foreach (var move in new[] { "MoveLeft", "MoveLeft", "MoveRight", "MoveRight", "MoveRight" })
+		{
+			player.SendMessage(move);
+			Host.Step();
+		}
+		Assert.Equal(3, Played(player.MoveSound));
+		NoGaps();
+	}
+}
