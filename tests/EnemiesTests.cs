@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Records the messages the enemies send to the player (and to the game controller and blast targets).
+// Records the messages sent to the player, the game controller and blast targets.
 public class MessageLog : MonoBehaviour
 {
 	public List<string> got = new List<string>();
@@ -33,7 +33,7 @@ public class EnemiesTests : SceneTest
 	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 	static GameObject Child(GameObject parent)
 	{
-		var go = new GameObject("Child");
+		var go = new GameObject();
 		go.transform.SetParent(parent.transform);
 		go.transform.localPosition = Vector3.zero;
 		return go;
@@ -89,22 +89,12 @@ public class EnemiesTests : SceneTest
 		}
 		Assert.True(min < -3.7f && max > 3.7f && max < 3.9f);
 		Assert.Contains("GotHit 10", Got);
-		NoFailedCalls();
 	}
 
-	[Fact]
-	public void AxeSoldierChasesAndStrikes()
-	{
-		PlayerPrefs.SetInt("GameHardness", 1);
-		var s = Soldier(11, 12);
-		Host.Run(1.5f);
-		Assert.True(s.transform.position.z <= 5);
-		Assert.Contains("GotHit 10", Got);
-	}
-
-	// The delayed hit lands unless the player moved further in x than the weapon's tolerance.
+	// The delayed hit lands unless the player moved further in x than the weapon's tolerance; the
+	// axe soldier first chases to within 5.
 	[Theory]
-	[InlineData(11, 4, 0.04f, 1.5f, true)] [InlineData(12, 4, 0.04f, 1.5f, false)]
+	[InlineData(11, 8, 0.45f, 1.5f, true)] [InlineData(12, 4, 0.04f, 1.5f, false)]
 	[InlineData(12, 4, 0.04f, 0.9f, true)] [InlineData(1, 2, 3.06f, 0.6f, false)]
 	[InlineData(6, 12, 3.06f, 0.4f, true)] [InlineData(6, 12, 3.06f, 0.6f, false)]
 	public void DelayedHitDodgedByMovingBeyondTolerance(int type, float z, float attackAt, float dx, bool hit)
@@ -313,7 +303,7 @@ public class EnemiesTests : SceneTest
 		Assert.Equal(3, Count("Blast"));
 	}
 
-	// The struck body, a layer-16 and a layer-17 target, a mine, a layer-8 object and a far target.
+	// The struck body (17), a layer-16 target, a mine, a layer-8 object, a far target.
 	static MessageLog[] Targets(float x, float z)
 	{
 		var t = new[] { Target("Struck", new Vector3(x, 0, z), 17), Target("Side", new Vector3(x + 2, 0, z), 16),

@@ -193,9 +193,10 @@ public class PlayerTests : SceneTest
 		Assert.Equal(1, Played(player.DieSound));
 		player.SendMessage("ContinuePlaying");
 		Assert.Equal((1, 1), (zombie.continued, drone.continued));
+		Host.Run(1);
 		player.SendMessage("GotHit", 3);
 		Assert.Equal(20f, player.Health);
-		Host.Run(5.1f);
+		Host.Run(4.1f);
 		player.SendMessage("GotHit", 3);
 		Assert.Equal(17f, player.Health);
 		player.SendMessage("CancelContinue");

@@ -40,11 +40,11 @@ public class GameController : MonoBehaviour
 
 	// The player has already changed its health when it sends these.
 	public virtual void ChangeHealth(int val){
-		;
+		HealthLabel.text = Player.Health.ToString();
 	}
 
 	public virtual void IncreaseHealth(int val){
-		;
+		HealthLabel.text = Player.Health.ToString();
 	}
 
 	public virtual void CoinCollect(int val){
