@@ -160,6 +160,7 @@ public class PlayerTests : SceneTest
 		Assert.Equal(0, drone.damage);
 		Host.Run(0.3f);
 		Assert.True(player.Reloading.activeSelf);
+		Assert.Equal("4", hud.BulletsLabel.text);
 		Assert.Equal(10, drone.damage);
 		Assert.Equal(0, far.damage);
 		Assert.True(near.damage > burnt);
@@ -281,6 +282,7 @@ public class PlayerTests : SceneTest
 		player.SendMessage("SpotVehicle", new Vector3(10, 2, 7));
 		Assert.True((cam.forward - new Vector3(1, 0, 1).normalized).magnitude < 0.01f);
 		Assert.Equal("16", hud.ZombiesLabel.text);
+		Assert.Equal(16, player.MyAnimation.GetInteger("ZombieCount"));
 		Assert.True(hud.CoverButton.activeSelf);
 		Host.Run(1.1f);
 		Assert.True(cam.forward == before);
@@ -289,7 +291,7 @@ public class PlayerTests : SceneTest
 		Assert.False(player.MyAnimation.GetBool("Ducking"));
 		player.SendMessage("OutOfCover");
 		Assert.Equal("Out Of Cover", hud.CoverLabel.text);
-		foreach (var move in new[] { "MoveLeft", "MoveLeft", "MoveRight", "MoveRight", "MoveRight" })
+		foreach (var move in new[] { "MoveLeft", "MoveLeft", "MoveLeft", "MoveRight", "MoveRight", "MoveRight" })
 		{
 			player.SendMessage(move);
 			Host.Step();
