@@ -111,7 +111,6 @@ namespace UnityEngine
 	{
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		public Color color = Color.white;
 	}
 	public class Renderer : Component
 	{
@@ -200,7 +199,6 @@ namespace UnityEngine
 	{
 		public int fingerId { get; internal set; }
 		public Vector2 position { get; internal set; }
-		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
 	}
 
@@ -212,7 +210,6 @@ namespace UnityEngine
 		public static Touch[] touches => current.ToArray();
 		public static int touchCount => current.Count;
 		public static Touch GetTouch(int index) => current[index];
-		public static bool GetMouseButton(int button) => button == 0 && mouseDown;
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown && !mouseWasDown;
 		public static bool GetMouseButtonUp(int button) => button == 0 && !mouseDown && mouseWasDown;
 
@@ -221,8 +218,7 @@ namespace UnityEngine
 		internal static void SetTouch(int fingerId, Vector2 position, TouchPhase phase)
 		{
 			int i = current.FindIndex(t => t.fingerId == fingerId);
-			var delta = i >= 0 ? position - current[i].position : Vector2.zero;
-			var touch = new Touch { fingerId = fingerId, position = position, deltaPosition = delta, phase = phase };
+			var touch = new Touch { fingerId = fingerId, position = position, phase = phase };
 			if (i >= 0) current[i] = touch; else current.Add(touch);
 		}
 		internal static void EndFrame()
@@ -262,10 +258,7 @@ namespace UnityEngine
 		public static void DeleteAll() => prefs.Clear();
 		public static void SetInt(string key, int value) => prefs[key] = value;
 		public static void SetFloat(string key, float value) => prefs[key] = value;
-		public static void SetString(string key, string value) => prefs[key] = value;
 		public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 		public static float GetFloat(string key, float defaultValue = 0) => prefs.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-		public static string GetString(string key, string defaultValue = "") => prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-		public static void Save() { }
 	}
 }

@@ -57,7 +57,7 @@ namespace UnityEngine
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
 		public float mass = 1;
-		public bool isKinematic, useGravity = true;
+		public bool isKinematic;
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
@@ -97,7 +97,6 @@ namespace UnityEngine
 		public Transform transform => collider.transform;
 		public Rigidbody rigidbody => collider.attachedRigidbody;
 		public ContactPoint[] contacts { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public static class Physics
@@ -220,8 +219,7 @@ namespace UnityEngine
 		static Collision Contact(Collider self, Collider other)
 		{
 			Vector3 normal = (self.Center - other.Center).normalized;
-			Vector3 v = (self.attachedRigidbody?.velocity ?? Vector3.zero) - (other.attachedRigidbody?.velocity ?? Vector3.zero);
-			return new Collision { collider = other, relativeVelocity = v, contacts = new[] { new ContactPoint { point = other.Center + normal * other.Radius, normal = normal } } };
+			return new Collision { collider = other, contacts = new[] { new ContactPoint { point = other.Center + normal * other.Radius, normal = normal } } };
 		}
 
 		static void Notify(Collider c, string method, object arg)

@@ -1,12 +1,9 @@
 // Stand-in for the Unity engine (not Unity itself): the transform hierarchy.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPos, scale = Vector3.one;
 		Quaternion localRot = Quaternion.identity;
@@ -52,10 +49,6 @@ namespace UnityEngine
 		}
 		internal void CopyFrom(Transform t) { localPos = t.localPos; localRot = t.localRot; scale = t.scale; }
 
-		public Transform root => parentTransform is null ? this : parentTransform.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
-		public IEnumerator GetEnumerator() => new List<Transform>(children).GetEnumerator();
 		public bool IsChildOf(Transform p) => this == p || (parentTransform is not null && parentTransform.IsChildOf(p));
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(scale, p);
@@ -67,15 +60,8 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
-		public void Translate(Vector3 v) => Translate(v, Space.Self);
-		public void Translate(Vector3 v, Space space) => position += space == Space.Self ? rotation * v : v;
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-		public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
-		public void Rotate(Vector3 euler, Space space)
-		{
-			if (space == Space.Self) localRot = localRot * Quaternion.Euler(euler);
-			else rotation = Quaternion.Euler(euler) * rotation;
-		}
+		public void Translate(Vector3 v) => position += rotation * v;
+		public void Rotate(Vector3 euler) => localRot = localRot * Quaternion.Euler(euler);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 		public void LookAt(Vector3 point) => LookAt(point, Vector3.up);
 		public void LookAt(Vector3 point, Vector3 up)
