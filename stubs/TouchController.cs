@@ -172,4 +172,14 @@ public class DemoDualStickShooterCharaCS : MonoBehaviour
 	}
 
 	public void OnPause() { paused = true; }
+
+	// While paused, a Resume button in the middle of the screen ends the pause and switches the controller back on.
+	void OnGUI()
+	{
+		if (paused && GUI.Button(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 25, 100, 50), "Resume"))
+		{
+			paused = false;
+			ctrl.enabled = true;
+		}
+	}
 }

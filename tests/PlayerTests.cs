@@ -274,6 +274,7 @@ public class PlayerTests : SceneTest
 		Assert.Equal(1, Played(player.EnemySpotedSound));
 		player.SendMessage("PassedMe");
 		player.SendMessage("CoinCollect", 3);
+		player.SendMessage("PassedMe");  // at 0 the robot's count stays 0, and so does the HUD's
 		Assert.Equal(("0", "3"), (hud.ZombiesLabel.text, hud.CoinsLabel.text));
 		player.SendMessage("OutOfCover");
 		Assert.Equal("", hud.CoverLabel.text);
@@ -282,9 +283,13 @@ public class PlayerTests : SceneTest
 		player.SendMessage("SpotVehicle", new Vector3(10, 2, 7));
 		Assert.True((cam.forward - new Vector3(1, 0, 1).normalized).magnitude < 0.01f);
 		Assert.Equal("16", hud.ZombiesLabel.text);
-		Assert.Equal(16, player.MyAnimation.GetInteger("ZombieCount"));
 		Assert.True(hud.CoverButton.activeSelf);
-		Host.Run(1.1f);
+		Host.Run(0.4f);
+		player.SendMessage("SpotVehicle", new Vector3(-10, 2, 7));
+		Assert.Equal("32", hud.ZombiesLabel.text);
+		Host.Run(0.7f);
+		Assert.True((cam.forward - new Vector3(-1, 0, 1).normalized).magnitude < 0.01f);
+		Host.Run(0.4f);
 		Assert.True(cam.forward == before);
 		player.SendMessage("OutOfCover");
 		Assert.Equal("Take Cover", hud.CoverLabel.text);

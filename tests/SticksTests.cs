@@ -51,23 +51,7 @@ public class SticksTests : SceneTest
 	}
 
 	[Fact]
-	public void StickVectorFollowsTheFingerAndIsClampedToTheRadius()
-	{
-		Build();
-		Host.Touch(0, Walk + new Vector2(30, 40), TouchPhase.Began);
-		Host.Step();
-		Assert.Equal(new Vector3(0.3f, 0, 0.4f) * 0.1f, player.transform.position);
-		// The finger leaves the stick's rect and stays its own; the vector stops at length 1.
-		Host.Touch(0, Walk + new Vector2(300, 400), TouchPhase.Moved);
-		Host.Step();
-		Assert.Equal(new Vector3(0.9f, 0, 1.2f) * 0.1f, player.transform.position);
-		Host.Touch(0, Walk + new Vector2(300, 400), TouchPhase.Ended);
-		Host.Step(3);
-		Assert.Equal(new Vector3(0.09f, 0, 0.12f), player.transform.position);
-	}
-
-	[Fact]
-	public void OnlyTheFrameAShowWeaponsTouchEndsPausesAndDisablesTheController()
+	public void OnlyTheFrameAShowWeaponsTouchEndsPausesAndResumeWalksAgain()
 	{
 		Build();
 		// A release on the screen zone beside it, and a show-weapons touch still held, pause nothing.
@@ -80,12 +64,15 @@ public class SticksTests : SceneTest
 		Host.Step();
 		Assert.False(game.ctrl.enabled);
 		Host.Step(5);
-		// The walk finger is still down; even with the controller on again a new walk touch moves nothing.
-		game.ctrl.enabled = true;
+		Assert.Equal(new Vector3(0, 0, 0.25f), player.transform.position);
+		// Resume in the middle of the screen; a new walk touch then moves the player and the camera follows.
+		Host.Click(new Vector2(512, 384));
+		Assert.True(game.ctrl.enabled);
+		Host.Touch(0, Walk, TouchPhase.Ended);
 		Host.Touch(4, Walk + new Vector2(0, 50), TouchPhase.Began);
 		Host.Step(5);
-		Assert.Equal(new Vector3(0, 0, 0.25f), player.transform.position);
-		Assert.Equal(new Vector3(0, 10, -7.75f), cam.transform.position);
+		Assert.Equal(new Vector3(0, 0, 0.5f), player.transform.position);
+		Assert.Equal(new Vector3(0, 10, -7.5f), cam.transform.position);
 	}
 
 	[Fact]

@@ -48,21 +48,26 @@ public class SwipeTests : SceneTest
 		Host.Touch(0, new Vector2(600, 300), TouchPhase.Began); Host.Step();
 		Host.Touch(0, new Vector2(350, 300), TouchPhase.Moved); Host.Step();
 		Host.Touch(0, new Vector2(350, 300), TouchPhase.Ended); Host.Step();
-		Host.Run(1);
 		Assert.Equal(2, ctrl.currentValue);
-		Assert.True(Quaternion.Angle(go.transform.rotation, Quaternion.Euler(20, 180, 0)) < 0.5f);
+		Host.Touch(0, new Vector2(350, 300), TouchPhase.Canceled);  // the finger lifted; the mouse clicks the left edge
+		Host.Step();
+		Host.Click(new Vector2(50, 300));
+		Host.Run(1);
+		Assert.Equal(1, ctrl.currentValue);
+		Assert.True(Quaternion.Angle(go.transform.rotation, Quaternion.Euler(20, 90, 0)) < 0.5f);
 	}
 
 	[Fact]
-	public void Job32_SelectedObjectSitsAtMinXRaisedAndASwipeSlidesTheRowOnePlace()
+	public void Job32_RowGlidesFromTheLastObjectToTheStartOneAndASwipeSlidesItOnePlace()
 	{
 		var obj = Enumerable.Range(0, 5).Select(i => Make("Obj", new Vector3(i, 0, 0)).transform).ToArray();
 		var ex = Make("Example", Vector3.zero).AddComponent<Example3DObjects>();
 		ex.obj = obj; ex.minXPos = 0; ex.maxXPos = 100;
 		Host.Step(2);
-		Assert.Equal(new Vector3(0, 1, 0), obj[2].position);
-		Assert.Equal(new Vector3(25, 0, 0), obj[3].position);
-		Assert.Equal(new Vector3(-50, 0, 0), obj[0].position);
+		Assert.True(obj[4].position.x < 25 && obj[4].position.y > 0.5f);
+		Host.Run(1);
+		Assert.True(Vector3.Distance(new Vector3(0, 1, 0), obj[2].position) < 0.01f);
+		Assert.True(Vector3.Distance(new Vector3(-50, 0, 0), obj[0].position) < 0.01f);
 		Drag(600, 300, 384);  // a part is 1024 / 4 = 256 px
 		Host.Run(1);
 		Assert.Equal(0, obj[3].position.x, 1);
@@ -83,19 +88,20 @@ public class SwipeTests : SceneTest
 	}
 
 	[Fact]
-	public void Job34_PreviousAndNextStepTheValueAndAreDisabledAtTheEnds()
+	public void Job34_PreviousAndNextStepALoneSwipeControlThatASwipeAlsoSteps()
 	{
-		var ctrl = Control(2, 0);
-		ctrl.SetMouseRect(new Rect());
+		var ctrl = Make("Swipe", Vector3.zero).AddComponent<SwipeControl>();
+		ctrl.maxValue = 5; ctrl.startValue = 2; ctrl.partWidth = 300;
 		ctrl.gameObject.AddComponent<ExamplePrevNext>();
 		var prev = new Vector2(402, 274); var next = new Vector2(622, 274);  // buttons about the screen centre
 		Host.Step();
-		Host.Click(prev);
+		var values = new[] { next, next, prev }.Select(b => { Host.Click(b); return ctrl.currentValue; });
+		Assert.Equal(new[] { 3f, 4f, 3f }, values.ToArray());
+		Drag(700, 200, 384);
+		Assert.Equal(4, ctrl.currentValue);
+		ctrl.currentValue = 0;
+		Host.Click(prev);  // disabled at 0
 		Assert.Equal(0, ctrl.currentValue);
-		Host.Click(next); Host.Click(next); Host.Click(next);
-		Assert.Equal(2, ctrl.currentValue);
-		Host.Click(prev);
-		Assert.Equal(1, ctrl.currentValue);
 	}
 
 	[Fact]

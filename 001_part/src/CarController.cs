@@ -1,9 +1,7 @@
-using System;
 using UnityEngine;
 
 // What BrakeLights reads of a car: 1 while braking, 0 otherwise.
-[Serializable]
-public class CarController : MonoBehaviour
+public class CarController : MonoBehaviour 
 {
 	public float brakeInput;
 }

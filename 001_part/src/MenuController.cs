@@ -1,18 +1,23 @@
-using System;
 using UnityEngine;
-[Serializable]
-public class MenuController : MonoBehaviour
+
+public class MenuController : MonoBehaviour 
 {
 	// The menu's buttons: alloff hides them while a panel is open, allonMenu shows them again.
 	public GameObject[] MenuButtons;
 
-	public virtual void alloff(){
+	void alloff()
+	{
 		foreach (GameObject button in MenuButtons)
+		{
 			NGUITools.SetActive(button, false);
+		}
 	}
 
-	public virtual void allonMenu(){
+	void allonMenu()
+	{
 		foreach (GameObject button in MenuButtons)
+		{
 			NGUITools.SetActive(button, true);
+		}
 	}
 }

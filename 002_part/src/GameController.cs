@@ -52,8 +52,9 @@ public class GameController : MonoBehaviour
 		CoinsLabel.text = Coins.ToString();
 	}
 
+	// Kept as the player keeps its own count: never below 0.
 	public virtual void ZombieCount(int val){
-		Zombies += val;
+		Zombies = Math.Max(0, Zombies + val);
 		ZombiesLabel.text = Zombies.ToString();
 	}
 

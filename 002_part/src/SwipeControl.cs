@@ -24,10 +24,15 @@ public class SwipeControl : MonoBehaviour
 	private bool dragging;
 	private Vector2 dragStart;
 	private float dragStartValue;
+	// Set up by itself, the control swipes the whole screen.
 	public void Start()
 	{
 		if (!skipAutoSetup)
+		{
+			SetMouseRect(new Rect(0, 0, Screen.width, Screen.height));
+			CalculateEdgeRectsFromMouseRect();
 			Setup();
+		}
 	}
 	public void SetMouseRect(Rect r)
 	{
@@ -39,10 +44,11 @@ public class SwipeControl : MonoBehaviour
 		leftEdgeRect = new Rect(mouseRect.x, mouseRect.y, mouseRect.width * 0.1f, mouseRect.height);
 		rightEdgeRect = new Rect(mouseRect.xMax - mouseRect.width * 0.1f, mouseRect.y, mouseRect.width * 0.1f, mouseRect.height);
 	}
-	public virtual void Setup()
+	// smoothValue eases from the value the caller left in currentValue to startValue.
+	public void Setup()
 	{
-		currentValue = startValue;
 		smoothValue = currentValue;
+		currentValue = startValue;
 		matrix = Matrix4x4.TRS(new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0), Quaternion.identity, Vector3.one);
 	}
 	public void Update()

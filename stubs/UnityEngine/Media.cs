@@ -185,10 +185,10 @@ namespace UnityEngine
 			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x, r.y)), b = matrix.MultiplyPoint3x4(new Vector3(r.xMax, r.yMax));
 			return new Rect(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Abs(b.x - a.x), Math.Abs(b.y - a.y));
 		}
-		// True in the frame the mouse is pressed inside the rect (GUI space: origin top left, through GUI.matrix).
+		// True in the frame the left button is released inside the rect (GUI space: origin top left, through GUI.matrix).
 		public static bool Button(Rect position, string text)
 		{
-			if (!enabled || !Input.GetMouseButtonDown(0)) return false;
+			if (!enabled || !Input.GetMouseButtonUp(0)) return false;
 			Vector3 m = Input.mousePosition;
 			return position.Contains(matrix.inverse.MultiplyPoint3x4(new Vector3(m.x, Screen.height - m.y)));
 		}
