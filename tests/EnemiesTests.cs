@@ -1,64 +1,18 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Records the messages sent to the player, the game controller and blast targets.
-public class MessageLog : MonoBehaviour
-{
-	public List<string> got = new List<string>();
-	void GotHit(int val) => got.Add("GotHit " + val);
-	void SpotZombie() => got.Add("SpotZombie");
-	void CoinCollect(int val) => got.Add("CoinCollect " + val);
-	void Kills() => got.Add("Kills");
-	void PassedMe() => got.Add("PassedMe");
-	void KilledMarine() => got.Add("KilledMarine");
-}
-
-// Jobs 21-29: soldiers, drone, zombie, body parts, grenades and rockets.
+// Jobs 21-29: soldiers, drone, zombie, body parts, grenades and rockets, meeting the player's robot and its HUD.
 public class EnemiesTests : SceneTest
 {
-	MessageLog player;
-
-	public EnemiesTests() { player = Target("Player", Vector3.zero, 8, 1); player.tag = "Player"; }
-
-	static MessageLog Target(string name, Vector3 pos, int layer, float radius = 0.5f)
+	// A vehicle a drone can be set to hunt: counts the spots it is sent.
+	class Truck : MonoBehaviour
 	{
-		var go = Make(name, pos);
-		go.layer = layer;
-		go.AddComponent<SphereCollider>().radius = radius;
-		return go.AddComponent<MessageLog>();
+		public int spotted;
+		void SpotZombie() => spotted++;
 	}
-	static GameObject Asset(string tag) => Host.Prefab(new GameObject(tag) { tag = tag });
-	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-	static GameObject Child(GameObject parent)
-	{
-		var go = new GameObject();
-		go.transform.SetParent(parent.transform);
-		go.transform.localPosition = Vector3.zero;
-		return go;
-	}
-	List<string> Got => player.got;
-	void NoFailedCalls() => Assert.DoesNotContain(Host.Log, l => l.Contains("Failed to call") || l.Contains("no receiver"));
 
-	SoldierControlZRaid Soldier(int type, float z)
-	{
-		var go = Make("Soldier", new Vector3(0, 0, z));
-		go.AddComponent<AudioSource>();
-		go.AddComponent<Animation>();
-		var s = go.AddComponent<SoldierControlZRaid>();
-		s.Bazoca = type; s.MyHealth = 100; s.DamageValue = 10; s.EarnCoinValue = 5; s.IamMarine = true;
-		s.GunShotMuzzle = Child(go).AddComponent<ParticleEmitter>();
-		s.GunShotMuzzle02 = Child(go).AddComponent<ParticleEmitter>();
-		s.myWarnning = Child(go).AddComponent<ParticleEmitter>();
-		s.lineRenderer = Child(go).AddComponent<LineRenderer>();
-		s.MyFire = Child(go);
-		s.FlameFire = Make("Flame", Vector3.zero);
-		s.bullet = Asset("Bullet"); s.myRagDoll = Asset("Ragdoll");
-		s.Pickups = Enumerable.Range(0, 10).Select(i => Asset("Pickup" + i)).ToArray();
-		s.GameController = player.gameObject;
-		return s;
-	}
+	public EnemiesTests() { Robot(); }
 
 	[Theory]
 	[InlineData(3, 15)] [InlineData(4, 15)] [InlineData(9, 15)] [InlineData(10, 15)]
@@ -68,7 +22,7 @@ public class EnemiesTests : SceneTest
 		PlayerPrefs.SetInt("GameHardness", 3);
 		var s = Soldier(type, z);
 		Host.Run(2.9f);
-		Assert.Equal(new[] { "SpotZombie" }, Got);
+		Assert.Equal("1", hud.ZombiesLabel.text);
 		Assert.True(s.myWarnning.emit);
 		Assert.Equal(0, Count("Bullet"));
 		Host.Run(0.4f);
@@ -88,7 +42,7 @@ public class EnemiesTests : SceneTest
 			max = Mathf.Max(max, s.transform.position.x);
 		}
 		Assert.True(min < -3.7f && max > 3.7f && max < 3.9f);
-		Assert.Contains("GotHit 10", Got);
+		Assert.True(player.Health < 10);
 	}
 
 	// The delayed hit lands unless the player moved further in x than the weapon's tolerance; the
@@ -104,23 +58,27 @@ public class EnemiesTests : SceneTest
 		Host.Run(attackAt);
 		player.transform.position += Vector3.right * dx;
 		Host.Run(0.8f);
-		Assert.Equal(hit, Got.Contains("GotHit 10"));
+		Assert.Equal(hit, player.Health < 10);
 	}
 
 	[Fact]
-	public void SoldierDiesOnceDamageReachesMyHealthAndDropsByTruckKeys()
+	public void Job21_FlameSoldierSpotsAndBurnsTheRobotThenDiesPayingTheHudAndDroppingByTruckKeys()
 	{
+		PlayerPrefs.SetInt("GameHardness", 1);
 		PlayerPrefs.SetInt("Truck02", 1);
-		var s = Soldier(3, 40);
-		Host.Step();
+		var s = Soldier(6, 12);
+		Host.Run(3.9f);
+		Assert.Equal(7f, player.Health);
+		Assert.Equal(("1", "7"), (hud.ZombiesLabel.text, hud.HealthLabel.text));
 		s.SendMessage("GotHit", 60);
 		Assert.True(s.gameObject.activeSelf);
 		Random.seed = 14; // its first roll is 0: the rifle pickup, owned by the Truck02 key
 		s.SendMessage("GotHit", 40);
 		Assert.False(s.gameObject.activeSelf);
-		Assert.Equal(new[] { "CoinCollect 5", "Kills", "KilledMarine" }, Got);
+		Assert.Equal(("0", "5", "1"), (hud.ZombiesLabel.text, hud.CoinsLabel.text, hud.KillsLabel.text));
 		Assert.Equal(1, Count("Ragdoll"));
 		Assert.Equal(1, Count("Pickup3"));
+		NoGaps();
 	}
 
 	[Fact]
@@ -132,7 +90,7 @@ public class EnemiesTests : SceneTest
 		Host.Step();
 		Assert.False(passed.gameObject.activeSelf);
 		Assert.True(type1.gameObject.activeSelf);
-		Assert.Equal(1, Got.Count(m => m == "PassedMe"));
+		Assert.Equal(1, Played(player.CameraZoomoutSound));
 		s.SendMessage("GameOver");
 		Host.Run(4);
 		Assert.Equal(0, Count("Bullet"));
@@ -143,58 +101,48 @@ public class EnemiesTests : SceneTest
 	}
 
 	[Fact]
-	public void NavMeshSoldierChasesSpotsFiresHurtsAndDiesPayingCoins()
+	public void Job22_NavMeshSoldierChasesSpotsAndHurtsTheRobotThenDiesPayingTheHud()
 	{
 		var go = Make("Soldier", new Vector3(0, 0, 25));
 		go.AddComponent<AudioSource>();
 		go.AddComponent<Animation>();
 		go.AddComponent<NavMeshAgent>();
 		var s = go.AddComponent<SoldierControlZRaidWithNavMesh>();
-		s.Bazoca = "Rifle"; s.DamageValue = 10; s.MyHealth = 50; s.EarnCoinValue = 5;
+		s.Bazoca = "Rifle"; s.DamageValue = 3; s.MyHealth = 50; s.EarnCoinValue = 5;
 		s.GunShotMuzzle = Child(go).AddComponent<ParticleEmitter>();
 		s.myWarnning = Child(go).AddComponent<ParticleEmitter>();
 		s.bullet = Asset("Bullet"); s.myRagDoll = Asset("Ragdoll");
 		Host.Run(3);
 		Assert.True(go.transform.position.z < 20);
 		Assert.Equal("Zombie", go.tag);
-		Assert.Equal("SpotZombie", Got[0]);
-		Assert.Contains("GotHit 10", Got);
+		Assert.True(player.Health < 10);
+		Assert.Equal((player.Health.ToString(), "1"), (hud.HealthLabel.text, hud.ZombiesLabel.text));
 		Assert.True(Count("Bullet") > 0);
 		s.SendMessage("GotHit", 50);
 		Assert.False(go.activeSelf);
-		Assert.Equal(new[] { "CoinCollect 5", "Kills" }, Got.Skip(Got.Count - 2));
+		Assert.Equal(("0", "5", "1"), (hud.ZombiesLabel.text, hud.CoinsLabel.text, hud.KillsLabel.text));
 		Assert.Equal(1, Count("Ragdoll"));
-	}
-
-	EnemyFlyingDrone Drone(float z)
-	{
-		var go = Make("Drone", new Vector3(0, 1.7f, z));
-		go.AddComponent<AudioSource>();
-		var d = go.AddComponent<EnemyFlyingDrone>();
-		d.MyTr = go.transform; d.GunPoint = Child(go).transform;
-		d.MyMat = go.AddComponent<Renderer>(); d.MyColors = new[] { new Texture2D(1, 1) };
-		d.GunShotMuzzle = Asset("Muzzle"); d.bullet = Asset("Bullet"); d.myRagDoll = Asset("Ragdoll");
-		d.DamageValue = 1; d.MyHealth = 30; d.EarnCoinValue = 7;
-		return d;
+		NoGaps();
 	}
 
 	[Fact]
-	public void DroneDetectsFliesAheadFiresBurstsDiesAndRespawns()
+	public void Job23_DroneSpotsTheRobotFliesAheadFiresBurstsDiesPayingTheHudAndRespawns()
 	{
 		var d = Drone(8);
 		Host.Run(0.9f);
-		Assert.Empty(Got);
+		Assert.Equal("", hud.ZombiesLabel.text);
 		Host.Run(2);
-		Assert.Equal(new[] { "SpotZombie" }, Got);
+		Assert.Equal("1", hud.ZombiesLabel.text);
 		Assert.True(d.transform.position.z > 8);
 		Assert.InRange(Count("Bullet"), 1, 2);
 		d.SendMessage("GotHit", 30);
 		Assert.False(d.gameObject.activeSelf);
-		Assert.Equal(new[] { "SpotZombie", "CoinCollect 7", "Kills" }, Got);
+		Assert.Equal(("0", "7", "1"), (hud.ZombiesLabel.text, hud.CoinsLabel.text, hud.KillsLabel.text));
 		d.gameObject.SetActive(true);
 		d.SendMessage("Respawn");
 		Host.Run(1.1f);
-		Assert.Equal(2, Got.Count(m => m == "SpotZombie"));
+		Assert.Equal("1", hud.ZombiesLabel.text);
+		NoGaps();
 	}
 
 	[Fact]
@@ -202,14 +150,14 @@ public class EnemiesTests : SceneTest
 	{
 		var behind = Drone(-6);
 		var d = Drone(8);
-		var truck = Target("Truck", new Vector3(0, 0, 50), 0, 1);
+		var truck = Make("Truck", new Vector3(0, 0, 50)).AddComponent<Truck>();
 		var hunter = Drone(58);
 		Host.Step();
 		hunter.SetTargetTruck(truck.transform);
 		Host.Run(1.1f);
 		Assert.False(behind.gameObject.activeSelf);
-		Assert.Equal(new[] { "SpotZombie" }, truck.got);
-		Assert.Equal(new[] { "SpotZombie" }, Got);
+		Assert.Equal(1, truck.spotted);
+		Assert.Equal("1", hud.ZombiesLabel.text);
 		d.SendMessage("GameOver");
 		int shots = Count("Bullet");
 		var at = d.transform.position;
@@ -219,7 +167,7 @@ public class EnemiesTests : SceneTest
 	}
 
 	[Fact]
-	public void ZombieIdlesFarWalksNearAttacksEveryTwoSecondsAndDiesAfterFiveHits()
+	public void Job24_ZombieIdlesFarWalksNearHitsTheRobotEveryTwoSecondsAndDiesAfterFiveHits()
 	{
 		Make("PlayerSpawn", new Vector3(0, 0, 45));
 		var go = Make("Zombie", new Vector3(0, 0, 5));
@@ -232,7 +180,8 @@ public class EnemiesTests : SceneTest
 		Assert.True(z.MyAnim.IsPlaying("idle"));
 		player.transform.position = new Vector3(0, 0, 10);
 		Host.Run(8);
-		Assert.Equal(new[] { "GotHit 1", "GotHit 1", "GotHit 1" }, Got);
+		Assert.Equal(7f, player.Health);
+		Assert.Equal("7", hud.HealthLabel.text);
 		for (int i = 0; i < 4; i++) go.SendMessage("GotHit", 1);
 		Host.Step();
 		Assert.NotNull(go.GetComponent<NavMeshAgent>());
@@ -245,104 +194,166 @@ public class EnemiesTests : SceneTest
 		Assert.True(go);
 		Host.Run(0.3f);
 		Assert.False(go);
-		NoFailedCalls();
+		NoGaps();
 	}
 
 	[Fact]
-	public void BodyPartHandsItsHitPointsToTheParent()
+	public void Job25_TheRobotShootsASoldiersHeadWhichHandsItsHitPointsToTheSoldier()
 	{
-		var s = Soldier(3, 40);
-		var head = Child(s.gameObject).AddComponent<PartGotHitZRaid>();
-		head.MyParent = s.gameObject; head.HitPoints = 35;
+		var s = Soldier(3, 10);
+		var head = Child(s.gameObject);
+		head.tag = "Zombie";
+		head.transform.localPosition = new Vector3(0, 0.5f, 0);
+		head.AddComponent<SphereCollider>();
+		var part = head.AddComponent<PartGotHitZRaid>();
+		part.MyParent = s.gameObject; part.HitPoints = 35;
 		Host.Step();
-		head.SendMessage("GotHit", 10);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
 		Assert.Equal(35, s.Health);
+		player.SendMessage("TriggerShoot", false);
+		head.SendMessage("GotHit", 1);
+		head.SendMessage("GotHit", 1);
+		Assert.False(s.gameObject.activeSelf);
+		Assert.Equal(("5", "1"), (hud.CoinsLabel.text, hud.KillsLabel.text));
+		NoGaps();
 	}
 
-	T Shot<T>(Vector3 pos, Vector3 dir) where T : Component
+	// A projectile prefab carrying the game's component, as its shooter's bullet.
+	static T Shell<T>(string tag) where T : Component
 	{
-		var go = Make(typeof(T).Name, pos);
-		go.transform.rotation = Quaternion.LookRotation(dir);
+		var go = new GameObject(tag) { tag = tag };
 		go.AddComponent<SphereCollider>();
 		go.AddComponent<AudioSource>();
 		go.AddComponent<Rigidbody>();
-		return go.AddComponent<T>();
+		var shell = go.AddComponent<T>();
+		Host.Prefab(go);
+		return shell;
 	}
 
 	[Fact]
-	public void EnemyGrenadeDirectHitDealsTwoElseOneTimedBlastDealsOneInRadius()
+	public void Job26_GrenadeSoldiersShotHitsTheRobotForTwo()
 	{
-		var direct = Shot<GrenadeExplosionZRaid>(new Vector3(0, 0, 3), Vector3.back);
-		var timed = Shot<GrenadeExplosionZRaid>(new Vector3(5, 0, 0), Vector3.right);
-		direct.explosionparticles = timed.explosionparticles = Asset("Blast");
+		PlayerPrefs.SetInt("GameHardness", 3);
+		var s = Soldier(5, 8);
+		var g = Shell<GrenadeExplosionZRaid>("Grenade");
+		g.explosionparticles = Asset("Blast");
+		s.bullet = g.gameObject;
+		Host.Run(4.5f);
+		Assert.Equal(8f, player.Health);
+		Assert.Equal("8", hud.HealthLabel.text);
+		Assert.Equal(1, Count("Blast"));
+		NoGaps();
+	}
+
+	[Fact]
+	public void EnemyGrenadeThatMissesBlastsAfterASecondForOneInItsRadius()
+	{
+		var timed = Shell<GrenadeExplosionZRaid>("Grenade");
+		timed.explosionparticles = Asset("Blast");
 		timed.explosionRadius = 20;
-		Host.Run(0.5f);
-		Assert.Equal(new[] { "GotHit 2" }, Got);
-		Assert.False(direct);
-		Host.Run(1);
-		Assert.Equal(new[] { "GotHit 2", "GotHit 1" }, Got);
-		Assert.Equal(2, Count("Blast"));
+		Object.Instantiate(timed.gameObject, new Vector3(5, 0, 0), Quaternion.LookRotation(Vector3.right));
+		Host.Run(0.9f);
+		Assert.Equal(10f, player.Health);
+		Host.Run(0.2f);
+		Assert.Equal(9f, player.Health);
+		Assert.Equal(1, Count("Blast"));
 	}
 
 	[Fact]
-	public void EnemyRocketDirectHitDealsThreeTimedBlastTwoAndIsShotDownOnce()
+	public void Job28_RocketSoldiersShotHitsTheRobotForThree()
 	{
-		var direct = Shot<RocketControlEnemyZRaid>(new Vector3(0, 0, 4), Vector3.back);
-		var timed = Shot<RocketControlEnemyZRaid>(new Vector3(5, 0, 0), Vector3.right);
-		var downed = Shot<RocketControlEnemyZRaid>(new Vector3(-5, 0, 0), Vector3.left);
-		direct.explosionPrefab = timed.explosionPrefab = downed.explosionPrefab = Asset("Blast").transform;
-		timed.explosionRadius = 100;
+		PlayerPrefs.SetInt("GameHardness", 3);
+		var s = Soldier(7, 25);
+		var r = Shell<RocketControlEnemyZRaid>("Rocket");
+		r.explosionPrefab = Asset("Blast").transform;
+		s.bullet = r.gameObject;
+		Host.Run(5);
+		Assert.Equal(7f, player.Health);
+		Assert.Equal("7", hud.HealthLabel.text);
+		Assert.Equal(1, Count("Blast"));
+		NoGaps();
+	}
+
+	[Fact]
+	public void EnemyRocketThatMissesBlastsAfterTwoSecondsForTwoAndIsShotDownOnce()
+	{
+		var r = Shell<RocketControlEnemyZRaid>("Rocket");
+		r.explosionPrefab = Asset("Blast").transform;
+		r.explosionRadius = 100;
+		Object.Instantiate(r.gameObject, new Vector3(5, 0, 0), Quaternion.LookRotation(Vector3.right));
+		var downed = (GameObject)Object.Instantiate(r.gameObject, new Vector3(-5, 0, 0), Quaternion.LookRotation(Vector3.left));
 		Host.Step();
 		downed.SendMessage("Die");
 		downed.SendMessage("Die");
 		Host.Run(1);
-		Assert.Equal(new[] { "GotHit 3" }, Got);
-		Assert.Equal(2, Count("Blast"));
+		Assert.Equal(1, Count("Blast"));
+		Assert.Equal(10f, player.Health);
 		Host.Run(1.1f);
-		Assert.Equal(new[] { "GotHit 3", "GotHit 2" }, Got);
-		Assert.Equal(3, Count("Blast"));
+		Assert.Equal(8f, player.Health);
+		Assert.Equal(2, Count("Blast"));
 	}
 
-	// The struck body (17), a layer-16 target, a mine, a layer-8 object, a far target.
-	static MessageLog[] Targets(float x, float z)
+	// Around the struck soldier (layer 17, a body): a drone (16), a mine (10) and a far soldier.
+	(SoldierControlZRaid struck, EnemyFlyingDrone side, GameObject mine, SoldierControlZRaid far) Targets(float x, float z)
 	{
-		var t = new[] { Target("Struck", new Vector3(x, 0, z), 17), Target("Side", new Vector3(x + 2, 0, z), 16),
-			Target("Mine", new Vector3(x - 2, 0, z), 10), Target("Other", new Vector3(x, 2, z), 8), Target("Far", new Vector3(x, 0, z + 20), 17) };
-		t[0].gameObject.AddComponent<Rigidbody>();
-		return t;
+		var struck = Soldier(3, z, true);
+		var far = Soldier(3, z + 20, true);
+		var side = Drone(z);
+		side.gameObject.AddComponent<SphereCollider>();
+		var mine = Make("Mine", new Vector3(x - 2, 0, z));
+		mine.AddComponent<SphereCollider>();
+		struck.gameObject.AddComponent<Rigidbody>();
+		struck.transform.position = new Vector3(x, 0, z);
+		far.transform.position = new Vector3(x, 0, z + 20);
+		side.transform.position = new Vector3(x + 2, 0, z);
+		(struck.gameObject.layer, far.gameObject.layer, side.gameObject.layer, mine.layer) = (17, 17, 16, 10);
+		return (struck, side, mine, far);
 	}
-	void AssertOneBlast(MessageLog[] t, string hit)
+	void AssertOneBlast((SoldierControlZRaid struck, EnemyFlyingDrone side, GameObject mine, SoldierControlZRaid far) t, int damage)
 	{
-		Assert.Equal(new[] { hit }, t[0].got);
-		Assert.Equal(new[] { hit }, t[1].got);
-		Assert.False(t[2]);
-		Assert.Empty(t[3].got);
-		Assert.Empty(t[4].got);
-		Assert.NotEqual(Vector3.zero, t[0].GetComponent<Rigidbody>().velocity);
+		Assert.Equal((damage, damage, 0), (t.struck.Health, t.side.Health, t.far.Health));
+		Assert.False(t.mine);
+		Assert.Equal(10f, player.Health);
+		Assert.NotEqual(Vector3.zero, t.struck.GetComponent<Rigidbody>().velocity);
 		Assert.Equal(1, Count("MineBlast"));
 		Assert.Equal(1, Count("Blast"));
-		NoFailedCalls();
+		NoGaps();
 	}
 
 	[Fact]
-	public void PlayerGrenadeExplodesOnceOnContact()
+	public void Job27_RobotsGrenadeBlastsOnceOnContact()
 	{
-		var g = Shot<GrenadeExplosionZRaidPlayer>(new Vector3(0, 0, 2), Vector3.forward);
+		var g = Shell<GrenadeExplosionZRaidPlayer>("Grenade");
 		g.explosionparticles = Asset("Blast"); g.explosionparticlesLandMine = Asset("MineBlast");
+		player.Grenade = g.gameObject;
+		player.MuzzleGrenade.transform.position = new Vector3(0, 0, 2);
 		var t = Targets(0, 6);
+		Host.Step();
+		player.SendMessage("ChangeWeapon", 5);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
+		player.SendMessage("TriggerShoot", false);
 		Host.Run(1);
-		AssertOneBlast(t, "GotHit 6");
+		AssertOneBlast(t, 6);
 	}
 
 	[Theory]
 	[InlineData(0)] [InlineData(4)]
-	public void PlayerRocketBlastsOnceOnContactOrAfterTwoSeconds(float x)
+	public void Job29_RobotsRocketBlastsOnceOnContactOrAfterTwoSeconds(float x)
 	{
-		var r = Shot<RocketControlPlayerZRaid>(new Vector3(0, 0, 2), Vector3.forward);
+		var r = Shell<RocketControlPlayerZRaid>("Bazoca");
 		r.GetComponent<Rigidbody>().isKinematic = true;
 		r.explosionPrefab = Asset("Blast").transform; r.explosionparticlesLandMine = Asset("MineBlast");
+		player.Bazoca = r.gameObject;
+		player.MuzzleGrenade.transform.position = new Vector3(0, 0, 2);
 		var t = Targets(x, 42);
+		Host.Step();
+		player.SendMessage("ChangeWeapon", 7);
+		player.SendMessage("TriggerShoot", true);
+		Host.Step();
+		player.SendMessage("TriggerShoot", false);
 		Host.Run(2.5f);
-		AssertOneBlast(t, "GotHit 8");
+		AssertOneBlast(t, 8);
 	}
 }

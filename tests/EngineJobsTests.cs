@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -82,15 +83,22 @@ public class EngineJobsTests : SceneTest
 	}
 
 	[Fact]
-	public void CarBodyGetsOneOfTheTextures()
+	public void EachCarFromOnePrefabPaintsAllItsPartsWithItsOwnPick()
 	{
+		var paint = new Material();
 		var grab = new GameObject("Car").AddComponent<CarGrabTextures>();
-		grab.MyMaterial = new Texture2D[12];
-		for (int i = 0; i < 12; i++) grab.MyMaterial[i] = new Texture2D(4, 4);
-		grab.MyBody = new[] { new GameObject("Body").AddComponent<Renderer>(), new GameObject("Door").AddComponent<Renderer>() };
+		grab.MyMaterial = Enumerable.Range(0, 12).Select(i => new Texture2D(4, 4)).ToArray();
+		grab.MyBody = new[] { "Body", "Hood" }.Select(n => new GameObject(n).AddComponent<Renderer>()).ToArray();
+		foreach (var part in grab.MyBody) { part.transform.parent = grab.transform; part.sharedMaterial = paint; }
+		Host.Prefab(grab.gameObject);
+		Random.seed = 1;  // three different picks
+		var cars = Enumerable.Range(0, 3).Select(i => Object.Instantiate(grab)).ToArray();
 		Host.Step();
-		Assert.Contains(grab.MyBody[0].material.mainTexture, grab.MyMaterial);
-		Assert.Same(grab.MyBody[0].material.mainTexture, grab.MyBody[1].material.mainTexture);
+		var shown = cars.Select(c => c.MyBody[0].sharedMaterial.mainTexture).ToArray();
+		Assert.Equal(3, shown.Distinct().Count());
+		Assert.All(cars, c => Assert.Same(c.MyBody[0].sharedMaterial.mainTexture, c.MyBody[1].sharedMaterial.mainTexture));
+		Assert.All(shown, t => Assert.Contains(t, grab.MyMaterial));
+		Assert.Null(paint.mainTexture);
 	}
 
 	[Fact]
@@ -125,16 +133,19 @@ public class EngineJobsTests : SceneTest
 	}
 
 	[Fact]
-	public void AnimationClipKeepsLoopingAtItsSpeed()
+	public void EachWindmillFromOnePrefabLoopsItsClipAtItsOwnSpeed()
 	{
-		var go = new GameObject("Fan");
+		var go = new GameObject("Windmill");
 		var play = go.AddComponent<AnimationSimplePlay>();
 		play.MyAnimation = go.AddComponent<Animation>();
 		play.animationName = "spin";
-		play.speed = 2;
+		Host.Prefab(go);
+		var mills = new[] { 2f, 0.5f }.Select(speed => { var m = Object.Instantiate(play); m.speed = speed; return m; }).ToArray();
 		Host.Run(3);
-		Assert.True(play.MyAnimation.IsPlaying("spin"));
-		Assert.Equal(2, play.MyAnimation["spin"].speed);
+		Assert.All(mills, m => Assert.True(m.MyAnimation.IsPlaying("spin")));
+		Assert.Equal(new[] { 2f, 0.5f }, mills.Select(m => m.MyAnimation["spin"].speed));
+		Assert.Equal(6, mills[0].MyAnimation["spin"].time, 1);
+		Assert.Equal(1.5, mills[1].MyAnimation["spin"].time, 1);
 	}
 
 	[Fact]

@@ -14,44 +14,6 @@ public class PlayerTests : SceneTest
 		void Continue() => continued++;
 	}
 
-	CameraControlZombieRaid player;
-	GameController hud;
-	AudioSource sound;
-
-	static T Part<T>(string name, Vector3 position) where T : Component => Make(name, position).AddComponent<T>();
-
-	void Build()
-	{
-		var go = Make("Player", Vector3.zero, "Player");
-		sound = go.AddComponent<AudioSource>();
-		go.AddComponent<CharacterController>();
-		player = go.AddComponent<CameraControlZombieRaid>();
-		string[] prefabs = { "bullet", "Blood", "Explode", "Explode2", "Grenade", "Bazoca" };
-		foreach (var f in typeof(CameraControlZombieRaid).GetFields().Where(f => f.GetValue(player) == null))
-			if (f.FieldType == typeof(AudioClip)) f.SetValue(player, AudioClip.Create(f.Name, 441, 1, 44100, false));
-			else if (f.FieldType == typeof(ParticleEmitter)) f.SetValue(player, Part<ParticleEmitter>(f.Name, new Vector3(0, 0.5f, 0.5f)));
-			else if (f.FieldType == typeof(GameObject))
-				f.SetValue(player, prefabs.Contains(f.Name) ? Host.Prefab(Make(f.Name, Vector3.zero, f.Name)) : Make(f.Name, Vector3.zero));
-		player.GunShotMuzzle = new[] { Part<ParticleEmitter>("Muzzle1", new Vector3(0.3f, 0.5f, 0.5f)), Part<ParticleEmitter>("Muzzle2", new Vector3(-0.3f, 0.5f, 0.5f)) };
-		var cam = Make("Camera", new Vector3(0, 2, -3));
-		cam.AddComponent<AudioSource>();
-		cam.AddComponent<CameraFocusControl>();
-		player.MyCamera = cam.AddComponent<Camera>();
-		player.MyAnimation = go.AddComponent<Animator>();
-		player.RobotAnim = go.AddComponent<Animation>();
-		player.MyBlood = Part<ParticleSystem>("MyBlood", Vector3.zero);
-		player.lineRenderer = Part<LineRenderer>("Zap", Vector3.zero);
-		player.Weapons = Enumerable.Range(0, 8).Select(i => Make("Weapon" + i, Vector3.zero)).ToArray();
-		player.DieSounds = Enumerable.Range(0, 11).Select(i => AudioClip.Create("Die" + i, 441, 1, 44100, false)).ToArray();
-		player.MyLayerMask = ~0;
-		player.GameContrl = Make("GameController", Vector3.zero);
-		hud = player.GameContrl.AddComponent<GameController>();
-		hud.Player = player;
-		foreach (var f in typeof(GameController).GetFields())
-			if (f.FieldType == typeof(UILabel)) f.SetValue(hud, Part<UILabel>(f.Name, Vector3.zero));
-			else if (f.FieldType == typeof(GameObject)) { var o = Make(f.Name, Vector3.zero); o.SetActive(false); f.SetValue(hud, o); }
-	}
-
 	static Body Target(string tag, Vector3 position)
 	{
 		var go = Make(tag, position, tag);
@@ -68,36 +30,37 @@ public class PlayerTests : SceneTest
 		return go;
 	}
 
-	static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-	int Played(AudioClip clip) => sound.played.Count(c => c == clip);
-	static void NoGaps() => Assert.DoesNotContain(Host.Log, l => l.Contains("no receiver") || l.Contains("Failed to call"));
 
 	[Fact]
-	public void MachineGunHitsAZombieAheadAndTheHudShowsWhatThePlayerSends()
+	public void Job20_MachineGunHitsASoldierAheadAndTheHudShowsWhatTheRobotSends()
 	{
-		Build();
-		var zombie = Target("Zombie", new Vector3(0, 0.5f, 10));
+		Robot();
+		var soldier = Soldier(3, 10, true);
+		soldier.tag = "Zombie";
+		soldier.transform.position = new Vector3(0, 0.5f, 10);
 		Host.Step();
 		player.SendMessage("TriggerShoot", true);
-		Host.Run(0.5f);
-		Assert.Equal(5, zombie.damage);
-		Assert.Equal(5, Count("Blood"));
-		Host.Run(2);
+		Host.Step();
+		Assert.Equal(1, soldier.Health);
+		Assert.Equal(1, Count("Blood"));
+		Assert.Equal("1", hud.ZombiesLabel.text);
+		Host.Run(2.5f);
 		Assert.True(player.Reloading.activeSelf);
-		Assert.Equal(20, zombie.damage);
 		player.SendMessage("TriggerShoot", false);
 		Assert.False(player.Reloading.activeSelf);
 		player.SendMessage("ChangeWeapon", 2);
 		player.SendMessage("GotHit", 3);
 		Assert.Equal("35", hud.BulletsLabel.text);
 		Assert.Equal("7", hud.HealthLabel.text);
+		soldier.SendMessage("GotHit", 99);
+		Assert.Equal(("0", "5", "1"), (hud.ZombiesLabel.text, hud.CoinsLabel.text, hud.KillsLabel.text));
 		NoGaps();
 	}
 
 	[Fact]
 	public void SweepWeaponsShareOneCooldownAndABarrelBlowsUpAtItsHitPoints()
 	{
-		Build();
+		Robot();
 		var zombie = Target("Zombie", new Vector3(0, 0, 20));
 		var barrel = Make("Barrel", new Vector3(0.5f, 0, 8), "Barrel");
 		barrel.AddComponent<SphereCollider>();
@@ -129,7 +92,7 @@ public class PlayerTests : SceneTest
 	public void GrenadeRocketFlameAndEnergyFireTheirOwnWayUntilOutOfAmmo()
 	{
 		PlayerPrefs.SetFloat("RocketRate", 0.1f);
-		Build();
+		Robot();
 		var near = Target("Zombie", new Vector3(0, 0, 10));
 		var far = Target("Zombie", new Vector3(30, 0, 10));
 		var drone = Target("Drone", new Vector3(-5, 0, 10));
@@ -174,12 +137,12 @@ public class PlayerTests : SceneTest
 		PlayerPrefs.SetInt("Armor01", 0);
 		PlayerPrefs.SetInt("Armor03", 0);
 		PlayerPrefs.SetFloat("CurEffectsVolume", 0.4f);
-		Build();
+		Robot();
 		var zombie = Target("Zombie", new Vector3(0, 0.5f, 10));
 		var drone = Target("Drone", new Vector3(0, 5, 30));
 		Host.Step();
 		Assert.Equal(20f, player.Health);
-		Assert.Equal(0.4f, sound.volume);
+		Assert.Equal(0.4f, player.GetComponent<AudioSource>().volume);
 		player.SendMessage("GotHit", 16);
 		Assert.Equal(1, Played(player.EnergyLowSound));
 		Assert.False(hud.ContinuePanel.activeSelf);
@@ -208,7 +171,7 @@ public class PlayerTests : SceneTest
 	[Fact]
 	public void EachPickupLayerHasItsEffectSavedKeyAndHudMessage()
 	{
-		Build();
+		Robot();
 		var door = Make("Door", Vector3.zero);
 		var gate = Make("Gate", new Vector3(0, 0, 50));
 		gate.layer = 15;
@@ -263,7 +226,7 @@ public class PlayerTests : SceneTest
 	[Fact]
 	public void SpottedCountCoverLanesAndTheCameraTurningToAVehicle()
 	{
-		Build();
+		Robot();
 		Host.Step(2);
 		player.SendMessage("OutOfCover");
 		Assert.Equal("", hud.CoverLabel.text);

@@ -39,12 +39,13 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1, length = 1, time;
 		public WrapMode wrapMode;
+		internal AnimationState Copy() => (AnimationState)MemberwiseClone();
 	}
 
 	// Clips play by name: a Once clip ends after length / speed, a Loop clip keeps playing.
 	public class Animation : Behaviour
 	{
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		AnimationState playing;
 		public WrapMode wrapMode;
 		public string clip;
@@ -58,6 +59,15 @@ namespace UnityEngine
 		public void CrossFade(string name, float fadeLength) => CrossFade(name);
 		public void Stop() => playing = null;
 
+		// A copy owns its clip states.
+		internal override Component Clone()
+		{
+			var c = (Animation)base.Clone();
+			c.states = states.ToDictionary(p => p.Key, p => p.Value.Copy());
+			c.playing = playing == null ? null : c.states[playing.name];
+			return c;
+		}
+
 		internal override void EngineUpdate()
 		{
 			if (playing == null) return;
@@ -69,11 +79,18 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public void SetBool(string name, bool value) => parameters[name] = value;
 		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && (bool)v;
 		public void SetInteger(string name, int value) => parameters[name] = value;
 		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) ? (int)v : 0;
+
+		internal override Component Clone()
+		{
+			var c = (Animator)base.Clone();
+			c.parameters = new Dictionary<string, object>(parameters);
+			return c;
+		}
 	}
 
 	public class AudioClip : Object
@@ -90,12 +107,20 @@ namespace UnityEngine
 		public float volume = 1, pitch = 1;
 		public bool loop;
 		float endTime = -1;
-		public readonly List<AudioClip> played = new List<AudioClip>();
+		public List<AudioClip> played { get; private set; } = new List<AudioClip>();
 		public bool isPlaying => loop ? endTime >= 0 : Time.time < endTime;
 		public void Play() { if (clip) { played.Add(clip); endTime = Time.time + clip.length / Math.Max(Math.Abs(pitch), 0.01f); } }
 		public void Stop() => endTime = -1;
 		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
 		public void PlayOneShot(AudioClip c, float volumeScale) { if (c) { played.Add(c); endTime = Math.Max(endTime, Time.time + c.length); } }
+
+		// A copy starts with nothing played.
+		internal override Component Clone()
+		{
+			var c = (AudioSource)base.Clone();
+			c.played = new List<AudioClip>();
+			return c;
+		}
 	}
 
 	public class Texture : Object
@@ -111,18 +136,43 @@ namespace UnityEngine
 	{
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
+		internal Material Copy() => (Material)MemberwiseClone();
 	}
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		Material mat;
-		public Material material { get => mat ??= new Material(); set => mat = value; }
-		public Material sharedMaterial { get => material; set => material = value; }
+		Material shared = new Material();
+		bool own;
+		// The first read of material gives the renderer its own copy of the shared one; sharedMaterial is never copied.
+		public Material material
+		{
+			get
+			{
+				if (!own) { shared = shared.Copy(); own = true; }
+				return shared;
+			}
+			set { shared = value; own = true; }
+		}
+		public Material sharedMaterial { get => shared; set { shared = value; own = false; } }
+
+		internal override Component Clone()
+		{
+			var c = (Renderer)base.Clone();
+			c.own = false;
+			return c;
+		}
 	}
 	public class LineRenderer : Renderer
 	{
-		public readonly Vector3[] positions = new Vector3[2];
+		public Vector3[] positions { get; private set; } = new Vector3[2];
 		public void SetPosition(int index, Vector3 position) => positions[index] = position;
+
+		internal override Component Clone()
+		{
+			var c = (LineRenderer)base.Clone();
+			c.positions = (Vector3[])positions.Clone();
+			return c;
+		}
 	}
 	public class LensFlare : Behaviour
 	{
