@@ -16,7 +16,6 @@ namespace UnityEngine
 	public class RequireComponent : Attribute
 	{
 		internal readonly Type[] types;
-		public RequireComponent(Type type) { types = new[] { type }; }
 		public RequireComponent(Type type, Type type2) { types = new[] { type, type2 }; }
 	}
 
@@ -48,15 +47,12 @@ namespace UnityEngine
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		AnimationState playing;
 		public WrapMode wrapMode;
-		public string clip;
 
 		public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : states[name] = new AnimationState { name = name };
 		public bool isPlaying => playing != null;
 		public bool IsPlaying(string name) => playing?.name == name;
-		public bool Play() => clip != null && Play(clip);
 		public bool Play(string name) { playing = this[name]; playing.time = 0; return true; }
 		public void CrossFade(string name) { if (playing?.name != name) Play(name); }
-		public void CrossFade(string name, float fadeLength) => CrossFade(name);
 		public void Stop() => playing = null;
 
 		// A copy owns its clip states.
@@ -183,13 +179,11 @@ namespace UnityEngine
 		public bool emit;
 		public int particleCount { get; private set; }
 		public void Emit() => particleCount++;
-		public void Emit(int count) => particleCount += count;
 	}
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
 		public void Play() => isPlaying = true;
-		public void Stop() => isPlaying = false;
 	}
 
 	public class Camera : Behaviour

@@ -50,7 +50,6 @@ namespace UnityEngine
 		public float height = 2, radius = 0.5f;
 		internal override Vector3 Center => transform.TransformPoint(center);
 		internal override float Radius => Math.Max(radius, height / 2) * Scale;
-		public void Move(Vector3 motion) => transform.position += motion;
 	}
 
 	public class Rigidbody : Component
@@ -80,8 +79,6 @@ namespace UnityEngine
 		public Vector3 point { get; internal set; }
 		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
-		public Transform transform => collider?.transform;
-		public Rigidbody rigidbody => collider?.attachedRigidbody;
 	}
 
 	public struct ContactPoint
@@ -94,8 +91,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public GameObject gameObject => collider.gameObject;
-		public Transform transform => collider.transform;
-		public Rigidbody rigidbody => collider.attachedRigidbody;
 		public ContactPoint[] contacts { get; internal set; }
 	}
 
@@ -110,9 +105,6 @@ namespace UnityEngine
 			.SelectMany(g => g.components.OfType<Collider>())
 			.Where(c => c.enabled && !c.destroyed && (layerMask & (1 << c.gameObject.layer)) != 0).ToList();
 
-		public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(origin, direction, out _, Mathf.Infinity, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => Raycast(origin, direction, out _, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) => Raycast(origin, direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) => Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
 		// The nearest collider the ray enters within maxDistance; one the ray starts inside is not reported.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)

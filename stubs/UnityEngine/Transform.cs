@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 
 		// Setting the parent keeps the world position and rotation.
 		public Transform parent { get => parentTransform; set => SetParent(value); }
@@ -68,6 +67,5 @@ namespace UnityEngine
 		{
 			if (point != position) rotation = Quaternion.LookRotation(point - position, up);
 		}
-		public void LookAt(Transform target) => LookAt(target.position);
 	}
 }
