@@ -30,14 +30,18 @@ public class PlayerTests : SceneTest
 		return go;
 	}
 
-
 	[Fact]
-	public void Job20_MachineGunHitsASoldierAheadAndTheHudShowsWhatTheRobotSends()
+	public void Job20_MachineGunHitsASoldierAheadAndABarrelBehindAndTheHudShowsWhatTheRobotSends()
 	{
 		Robot();
 		var soldier = Soldier(3, 10, true);
 		soldier.tag = "Zombie";
 		soldier.transform.position = new Vector3(0, 0.5f, 10);
+		var barrel = Make("Barrel", new Vector3(0, 0.5f, 15), "Barrel");
+		barrel.AddComponent<SphereCollider>();
+		var hp = barrel.AddComponent<BarrelControl>();
+		hp.HitPoints = 10;
+		hp.Explosion = Host.Prefab(Make("Boom", Vector3.zero, "Boom"));
 		Host.Step();
 		player.SendMessage("TriggerShoot", true);
 		Host.Step();
@@ -45,6 +49,8 @@ public class PlayerTests : SceneTest
 		Assert.Equal(1, Count("Blood"));
 		Assert.Equal("1", hud.ZombiesLabel.text);
 		Host.Run(2.5f);
+		Assert.False(barrel);
+		Assert.Equal(1, Count("Boom"));
 		Assert.True(player.Reloading.activeSelf);
 		player.SendMessage("TriggerShoot", false);
 		Assert.False(player.Reloading.activeSelf);
