@@ -21,6 +21,17 @@ public class PlayerTests : SceneTest
 		return go.AddComponent<Body>();
 	}
 
+	// The game's barrel, blowing up into a "Boom" at its hit points.
+	static GameObject Barrel(Vector3 position, int hitPoints)
+	{
+		var go = Make("Barrel", position, "Barrel");
+		go.AddComponent<SphereCollider>();
+		var hp = go.AddComponent<BarrelControl>();
+		hp.HitPoints = hitPoints;
+		hp.Explosion = Host.Prefab(Make("Boom", Vector3.zero, "Boom"));
+		return go;
+	}
+
 	static GameObject Pickup(int layer)
 	{
 		var go = Make("Pickup" + layer, Vector3.zero);
@@ -37,11 +48,7 @@ public class PlayerTests : SceneTest
 		var soldier = Soldier(3, 10, true);
 		soldier.tag = "Zombie";
 		soldier.transform.position = new Vector3(0, 0.5f, 10);
-		var barrel = Make("Barrel", new Vector3(0, 0.5f, 15), "Barrel");
-		barrel.AddComponent<SphereCollider>();
-		var hp = barrel.AddComponent<BarrelControl>();
-		hp.HitPoints = 10;
-		hp.Explosion = Host.Prefab(Make("Boom", Vector3.zero, "Boom"));
+		var barrel = Barrel(new Vector3(0, 0.5f, 15), 10);
 		Host.Step();
 		player.SendMessage("TriggerShoot", true);
 		Host.Step();
@@ -68,11 +75,7 @@ public class PlayerTests : SceneTest
 	{
 		Robot();
 		var zombie = Target("Zombie", new Vector3(0, 0, 20));
-		var barrel = Make("Barrel", new Vector3(0.5f, 0, 8), "Barrel");
-		barrel.AddComponent<SphereCollider>();
-		var hp = barrel.AddComponent<BarrelControl>();
-		hp.HitPoints = 6;
-		hp.Explosion = Host.Prefab(Make("Boom", Vector3.zero, "Boom"));
+		var barrel = Barrel(new Vector3(0.5f, 0, 8), 6);
 		Host.Step();
 		player.SendMessage("ChangeWeapon", 2);
 		Assert.True(player.Weapons[0].activeSelf);
