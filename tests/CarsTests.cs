@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -117,7 +118,9 @@ public class CarsTests : SceneTest
 	{
 		var car = EnemyCar(0);
 		Host.Step();
-		car.SendMessage("drivervalue", "-3.25,-4");
+		var culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // a device with comma decimals
+		try { car.SendMessage("drivervalue", "-3.25,-4"); } finally { CultureInfo.CurrentCulture = culture; }
 		Host.Step();
 		Assert.Equal((-3.33f, -4f), ((float)Math.Round(car.transform.position.z, 2), car.GetComponent<Rigidbody>().velocity.z));
 		Assert.ThrowsAny<Exception>(() => car.SendMessage("drivervalue", "30"));

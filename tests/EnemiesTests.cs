@@ -78,6 +78,10 @@ public class EnemiesTests : SceneTest
 		Assert.Equal(("0", "5", "1"), (hud.ZombiesLabel.text, hud.CoinsLabel.text, hud.KillsLabel.text));
 		Assert.Equal(1, Count("Ragdoll"));
 		Assert.Equal(1, Count("Pickup3"));
+		s.gameObject.SetActive(true);
+		s.SendMessage("Respawn");
+		s.SendMessage("GotHit", 40);
+		Assert.True(s.gameObject.activeSelf);
 		NoGaps();
 	}
 
@@ -142,6 +146,15 @@ public class EnemiesTests : SceneTest
 		d.SendMessage("Respawn");
 		Host.Run(1.1f);
 		Assert.Equal("1", hud.ZombiesLabel.text);
+		// Left behind, it is removed without a pass; respawned, it must spot the robot again.
+		player.transform.position = d.transform.position + Vector3.forward * 6;
+		Host.Step();
+		Assert.False(d.gameObject.activeSelf);
+		player.transform.position = Vector3.zero;
+		d.gameObject.SetActive(true);
+		d.SendMessage("Respawn");
+		Host.Run(1.1f);
+		Assert.Equal("2", hud.ZombiesLabel.text);
 		NoGaps();
 	}
 

@@ -55,9 +55,10 @@ public class PlayerTests : SceneTest
 		Assert.Equal(1, soldier.Health);
 		Assert.Equal(1, Count("Blood"));
 		Assert.Equal("1", hud.ZombiesLabel.text);
-		Host.Run(2.5f);
+		Host.Run(4.7f);
 		Assert.False(barrel);
 		Assert.Equal(1, Count("Boom"));
+		Assert.Equal(40, Count("bullet")); // a full magazine of 20, the instant refill, 20 more
 		Assert.True(player.Reloading.activeSelf);
 		player.SendMessage("TriggerShoot", false);
 		Assert.False(player.Reloading.activeSelf);
@@ -135,7 +136,7 @@ public class PlayerTests : SceneTest
 		Assert.Equal("4", hud.BulletsLabel.text);
 		Assert.Equal(10, drone.damage);
 		Assert.Equal(0, far.damage);
-		Assert.True(near.damage > burnt);
+		Assert.Equal(burnt + 10, near.damage);
 		NoGaps();
 	}
 

@@ -54,9 +54,9 @@ public class DualStickGameController : MonoBehaviour {
 
 	void Update () {
 
-		// With no controller assigned, this whole method does nothing. The player is not updated
-		// and the camera does not follow either.
-		if (ctrl != null) {
+		// With no controller or no player assigned, this whole method does nothing. The player is
+		// not updated and the camera does not follow either.
+		if (ctrl != null && player != null) {
 
 			//Sticks================================================
 			TouchStick walkStick = ctrl.GetStick(STICK_WALK);

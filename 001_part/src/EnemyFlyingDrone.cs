@@ -545,6 +545,7 @@ public class EnemyFlyingDrone : MonoBehaviour
     void Die() //called from other scripts.
     {
         Dead = true;
+        CanAct = false;
 
         this.gameObject.SetActive(false);
     }

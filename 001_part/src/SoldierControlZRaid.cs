@@ -653,7 +653,7 @@ public ParticleEmitter     GunShotMuzzle02;
 		} else {
 			whichAnim="walk_right45";
 				MyAnimation.wrapMode = WrapMode.Loop;
-				MyAnimation[whichAnim].speed =yVelocity;
+				MyAnimation[whichAnim].speed =-yVelocity;
 				MyAnimation.CrossFade(whichAnim);
 	}
 			// SmoothDamp only eases toward its target, so flipping at ±3.8 rather than ±3.9 makes
@@ -1122,11 +1122,12 @@ else
 	}
 
     /// <summary>
-    /// Clears only Dead and the barrel fire. Spotting, timers and accumulated Health are left as
-    /// they were.
+    /// Clears Dead, accumulated Health and the barrel fire. Spotting and timers are left as they
+    /// were.
     /// </summary>
     void Respawn() {
         Dead = false;
+        Health = 0;
         if (Bazoca == 6) { //if respawn turns on fire turn off fire
             MyFire.SetActive(false);
         }

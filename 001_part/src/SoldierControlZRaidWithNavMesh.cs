@@ -178,7 +178,7 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 				} else if (Bazoca == "JetPack2Pistols") {
 					fireRate = Random.Range (1, 1.5f);
 				} else if (Bazoca == "MiniMarine") {
-					fireRate = Random.Range (2, 3);
+					fireRate = Random.Range (2, 3f);
 				}
 				// CanShoot starts false, so the first expiry only arms the enemy; the first real
 				// shot comes one interval later.

@@ -807,18 +807,18 @@ public class CameraControlZombieRaid : MonoBehaviour
 			else if (hit.collider.gameObject.tag == "Barrel" && hit.collider.gameObject.active == g)
 			{
 				hit.collider.gameObject.SendMessage("GotHit", WeaponDamage);
-				Sparks.gameObject.transform.position = hitInfo.point;
+				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
 			}
 			else if (hit.collider.gameObject.tag == "Drone" && hit.collider.gameObject.active == g)
 			{
 				hit.collider.gameObject.SendMessage("GotHit", WeaponDamage);
-				Sparks.gameObject.transform.position = hitInfo.point;
+				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
 			}
 			else if (hit.collider.gameObject.tag == "Box" && hit.collider.gameObject.active == g)
 			{
-				Sparks.gameObject.transform.position = hitInfo.point;
+				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
 			}
 			i++;
@@ -881,11 +881,11 @@ public class CameraControlZombieRaid : MonoBehaviour
 				}
 				else if (Weapon == 8)
 				{
-					StartCoroutine_Auto(ShootEnergy());
 					WeaponDamage = (int)(9f + EnergyWeaponImpact * 2f);
 					// Defaults: (int)(9 + 1.8) = 10 damage and 20 + 4.5 = 24.5 units of x-range
 					// for the zap chain.
 					WeaponRange = 20f + EnergyWeaponRange * 5f;
+					StartCoroutine_Auto(ShootEnergy());
 				}
 			}
 		}
@@ -894,7 +894,6 @@ public class CameraControlZombieRaid : MonoBehaviour
 	public virtual void ShootMachineGun()
 	{
 		bool c = true;
-		MachineGunBullets--;
 		BullerPos = MuzPos01.position;
 		MyAudio.PlayOneShot(ShootingSound);
 		UnityEngine.Object.Instantiate(bullet, BullerPos, mytr.rotation);

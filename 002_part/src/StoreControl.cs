@@ -2170,12 +2170,13 @@ public class StoreControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Same sequence for the "Cash" scene. It hides menu rather than getcash, so during the wait a
-	/// menu tap does nothing and a getcash tap is still checked.
+	/// Same sequence for the "Cash" scene. It hides menu and getcash, so during the wait neither
+	/// tap does anything.
 	/// </summary>
 	public IEnumerator loadcash()
 	{
 		menu.enabled = false;
+		getcash.enabled = false;
 		yield return new WaitForSeconds (0.5F);
 		Application.LoadLevel("Cash");
 	}

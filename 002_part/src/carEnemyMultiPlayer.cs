@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 [Serializable]
@@ -218,15 +219,15 @@ public class CarEnemyMultiPlayer : MonoBehaviour
 
         mydata = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(driverval, typeof(string));
 
-        // The expected message is "z,velocityZ". float.Parse follows the current culture and
+        // The expected message is "z,velocityZ" with '.' decimals in any culture. float.Parse
         // throws if a field is missing or malformed.
         parts = mydata.Split(',');
         
         // x is pinned to the same constant that FixedUpdate writes, so the two must stay equal.
         posx = 7.137651f;
-        posz = float.Parse(parts[0]);
+        posz = float.Parse(parts[0], CultureInfo.InvariantCulture);
 
-        gotvel.z = float.Parse(parts[1]);
+        gotvel.z = float.Parse(parts[1], CultureInfo.InvariantCulture);
 
         gotposition = new Vector3(posx,transform.position.y,posz);
 
@@ -272,7 +273,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
 
 
 		// onGround starts false, so the first step only runs CalcEngine. UpdateWheels then sets it
-		// to true.
+		// to true while a wheel is grounded.
 		if(onGround)
             HandlePhysics();
 		else
@@ -291,7 +292,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
         if(localhandbrake > 1)localhandbrake = 1;
             float driveskid = 0;
 
-            onGround = true;
+            onGround = false;
             foreach(WheelDataMPEnemy wheel in wheels){
                 // Degrees turned this step = revolutions per second × 360 × dt. Example: 600 RPM
                 // at dt 0.02 gives 10 × 360 × 0.02 = 72°. The -rev term reverses the spin when the
