@@ -84,7 +84,6 @@ public class CarEnemyMultiPlayer : MonoBehaviour
       public Texture[] MyMaterial;
 
       private WheelHit hit;
-      private WheelCollider c;
 
       private int receivedmycars;
       private string driverval = "0.0";
@@ -158,32 +157,28 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                 wheel.coll = go.AddComponent(typeof(WheelCollider)) as WheelCollider;//UnityEngine wheelCollider script is called coll
                 wheel.coll.suspensionDistance = suspensionDistance;
                 // add more suspension settings ability if you wish     
-                var tempspring = springs;
                 // suspensionSpring is a struct, so it is copied, edited and assigned back; editing
                 // the property directly would change nothing.
                 var tempSpring = wheel.coll.suspensionSpring;
-                tempSpring.spring = tempspring;
+                tempSpring.spring = springs;
                 wheel.coll.suspensionSpring = tempSpring;
 
-                var tempdamper = dampers;
                 // This reads the spring back after the assignment above, so the spring value just
                 // set is kept when the damper is written.
                 var tempDamper = wheel.coll.suspensionSpring;
-                tempDamper.damper = tempdamper;
+                tempDamper.damper = dampers;
                 wheel.coll.suspensionSpring = tempDamper;
                 // add more damper settings ability if you wish
             // Remember, the longitude Stiffness should always be much Higher than the lateral Stiffness to avoid unexpected
             // For the most part, you can leave these alone
-                var tempFrictionforward = 0;
                 // Stiffness 0 on both friction axes leaves grip to the forces that HandlePhysics
                 // applies.
                 var tempfrictionForward = wheel.coll.forwardFriction;
-                tempfrictionForward.stiffness = tempFrictionforward;
+                tempfrictionForward.stiffness = 0;
                 wheel.coll.forwardFriction = tempfrictionForward;
 
-                var tempFrictionsideway = 0;
                 var tempfrictionSideway = wheel.coll.sidewaysFriction;
-                tempfrictionSideway.stiffness = tempFrictionsideway;
+                tempfrictionSideway.stiffness = 0;
                 wheel.coll.sidewaysFriction = tempfrictionSideway;
                 wheel.coll.radius = wheelRadius;
             }
@@ -191,9 +186,8 @@ public class CarEnemyMultiPlayer : MonoBehaviour
             // The front-left wheel's local height becomes the point where HandlePhysics applies
             // its combined force.
             wheelY = wheels[0].graphic.localPosition.y;
-            var tempcenterofmass = cogY;
             var tempcenterOfMass = GetComponent<Rigidbody>().centerOfMass;
-            tempcenterOfMass.y = tempcenterofmass;
+            tempcenterOfMass.y = cogY;
             GetComponent<Rigidbody>().centerOfMass = tempcenterOfMass;
             // Gear 1 is the first forward gear, not reverse.
             gear = 1;
@@ -203,7 +197,6 @@ public class CarEnemyMultiPlayer : MonoBehaviour
         
         // waypoint must be assigned, or Start throws.
         waypointPosition = waypoint.transform.position;
-        float myTime = Time.time;
     }
 
     public virtual void MoveTowards(Vector3 position){
@@ -253,23 +246,20 @@ public class CarEnemyMultiPlayer : MonoBehaviour
         // runs in this step.
         if(gotmessage){
 
-        float l2 = gotvel.z;
-        Vector3 v11 = GetComponent<Rigidbody>().velocity;
-        v11.z = l2;
-        GetComponent<Rigidbody>().velocity = v11;
+        Vector3 velocity = GetComponent<Rigidbody>().velocity;
+        velocity.z = gotvel.z;
+        GetComponent<Rigidbody>().velocity = velocity;
 
-        float l1 = gotposition.z;
-        Vector3 v12= transform.position;
-        v12.z = l1;
-        transform.position = v12;
+        Vector3 position = transform.position;
+        position.z = gotposition.z;
+        transform.position = position;
 
     }
 
 
-        float l = 7.137651f;
-        Vector3 v1= transform.position;
-        v1.x = l;
-        transform.position = v1;
+        Vector3 lanePosition = transform.position;
+        lanePosition.x = 7.137651f;
+        transform.position = lanePosition;
 
 
 		// onGround starts false, so the first step only runs CalcEngine. UpdateWheels then sets it
@@ -312,19 +302,15 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                 }
                 slip = cornerSlip + (wheel.powered ? driveSlip : 0) + (wheel.handbraked ? localhandbrake : 0);
                 driveskid = driveskid + slip;
-                hit = new WheelHit();
-                c = null;
-                c = (WheelCollider)wheel.coll;
-                if(c.GetGroundHit(out hit)){
+                if(wheel.coll.GetGroundHit(out hit)){
                     // Moves the wheel graphic along the car's up axis so that its rim, one radius
                     // below its centre, touches the ground hit point.
-                    float l1 = wheel.graphic.localPosition.y - (Vector3.Dot(wheel.graphic.position - hit.point, transform.up) - (wheel.coll.radius));
-                    Vector3 v = wheel.graphic.localPosition;
-                    v.y = l1;
-                    wheel.graphic.localPosition = v;
+                    Vector3 graphicPosition = wheel.graphic.localPosition;
+                    graphicPosition.y = wheel.graphic.localPosition.y - (Vector3.Dot(wheel.graphic.position - hit.point, transform.up) - (wheel.coll.radius));
+                    wheel.graphic.localPosition = graphicPosition;
                 }
             } 
-            driveskid /= (float)wheels.Length;
+            driveskid /= wheels.Length;
 	}
 
 	public virtual void AutomaticTransmission(){
@@ -375,11 +361,8 @@ public class CarEnemyMultiPlayer : MonoBehaviour
 
 	public virtual void HandlePhysics(){
 
-        bool temp = true;
-
-
         // A kinematic body (after Detonate or Finish) skips all driving physics.
-        if(GetComponent<Rigidbody>().isKinematic != temp){
+        if(!GetComponent<Rigidbody>().isKinematic){
 
             Vector3 localVelocity = GetComponent<Rigidbody>().velocity;
             // Derived from speed alone, not wheel radius: 10 m/s gives 300 RPM.
@@ -404,9 +387,9 @@ public class CarEnemyMultiPlayer : MonoBehaviour
             if(gear == 0){
                 // In reverse, brake and throttle are swapped, so braking drives backward. Pressing
                 // the original throttle while moving forward or nearly stopped returns to gear 1.
-                float temp2 = brake;
+                float oldBrake = brake;
                 brake = motor;
-                motor = temp2;
+                motor = oldBrake;
                 if(rev > 0 || velocity.sqrMagnitude < 0.5f){
                     if(brake > 0.1f)
                         gear = 1;
@@ -426,13 +409,13 @@ public class CarEnemyMultiPlayer : MonoBehaviour
             forwardDirection = Quaternion.AngleAxis(steer * 30, Vector3.up) * forwardDirection;
             forwardDirection *= rev;
             float delta = (velocity - forwardDirection).magnitude;
-            float maxCornerAcce2 = maxCornerAccel;
+            float cornerAccel = maxCornerAccel;
             // The correction never exceeds the gap itself, so it cannot overshoot the target
             // velocity.
-            if(maxCornerAcce2 > delta) maxCornerAcce2 = delta;
-            Vector3 cornerVelocityCorrection = -(velocity - forwardDirection).normalized * maxCornerAcce2 * GetComponent<Rigidbody>().mass;
+            if(cornerAccel > delta) cornerAccel = delta;
+            Vector3 cornerVelocityCorrection = -(velocity - forwardDirection).normalized * cornerAccel * GetComponent<Rigidbody>().mass;
             // Cubic in [0, 1]: using half of maxCornerAccel gives 0.125.
-            cornerSlip = Mathf.Pow(maxCornerAcce2 / maxCornerAccel, 3);
+            cornerSlip = Mathf.Pow(cornerAccel / maxCornerAccel, 3);
             // The force acts at wheel height rather than at the centre of mass, so it can pitch
             // and roll the body.
             GetComponent<Rigidbody>().AddForceAtPosition((braking + force + cornerVelocityCorrection), transform.position + transform.up * wheelY);
@@ -445,10 +428,10 @@ public class CarEnemyMultiPlayer : MonoBehaviour
             // Counter-steering (input against the current yaw rate) gets no handling reduction.
             if(rev * steer * steerVelo < 0)handlingTendencyMod = 1;
             float maximum = 2 * Time.fixedDeltaTime * skidResistance * handlingTendencyMod;
-            float rewToU = localVelocity.magnitude;
+            float speed = localVelocity.magnitude;
             // Below 1 m/s the steering goal scales linearly with speed. Above that it uses
             // speed^0.3, about 2 at 10 m/s.
-            float reverser = rewToU < 1 ? rewToU : Mathf.Pow(localVelocity.magnitude, 0.3f);
+            float reverser = speed < 1 ? speed : Mathf.Pow(localVelocity.magnitude, 0.3f);
             float goal = rev * steer * reverser * .5f * Time.fixedDeltaTime * skidResistance;
             if(localVelocity.magnitude < 0.1f)goal = 0;
             // steerVelo moves toward goal by at most 0.02 × dt × wheeling per step and stops
@@ -506,19 +489,6 @@ public class CarEnemyMultiPlayer : MonoBehaviour
     /// </summary>
     public virtual void MyCars(string val){
 
-        float maxTorque1 =3000;
-        float maxTorque2 =3100;
-        float maxTorque3 =3200;
-        float maxTorque4 =3300;
-        float maxTorque5 =3400;
-        float maxTorque6 =3500;
-        float maxTorque7 =3600;
-        float maxTorque8 =3700;
-        float maxTorque9 =3800;
-        float maxTorque10 =3900;
-        float maxTorque11 =4000;
-        float maxTorque12 =6000;
-
         receivedmycars = (int)(float.Parse(val));
 
         int mycar = receivedmycars;
@@ -534,7 +504,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         if(mycar==0)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque1;
+                            maxTorque = 3000;
                             minRPM = 1000;
                             maxRPM = 6000;
                             shiftDownRPM = 1500;
@@ -544,7 +514,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==1)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque2;
+                            maxTorque = 3100;
                             minRPM = 1200;
                             maxRPM = 6200;
                             shiftDownRPM = 1700;
@@ -554,7 +524,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==2)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque3;
+                            maxTorque = 3200;
                             minRPM = 1400;
                             maxRPM = 6400;
                             shiftDownRPM = 1900;
@@ -564,7 +534,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==3)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque4;
+                            maxTorque = 3300;
                             minRPM = 1600;
                             maxRPM = 6600;
                             shiftDownRPM = 2100;
@@ -574,7 +544,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==4)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque5;
+                            maxTorque = 3400;
                             minRPM = 1800;
                             maxRPM = 6800;
                             shiftDownRPM = 2300;
@@ -584,7 +554,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==5)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque6;
+                            maxTorque = 3500;
                             minRPM = 2000;
                             maxRPM = 7000;
                             shiftDownRPM = 2500;
@@ -594,7 +564,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==6)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque7;
+                            maxTorque = 3600;
                             minRPM = 2200;
                             maxRPM = 7200;
                             shiftDownRPM = 2700;
@@ -604,7 +574,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==7)
                         {
                             GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque8;
+                            maxTorque = 3700;
                             minRPM = 2400;
                             maxRPM = 7400;
                             shiftDownRPM = 2900;
@@ -614,7 +584,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==8)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque9;
+                            maxTorque = 3800;
                             minRPM = 2600;
                             maxRPM = 7600;
                             shiftDownRPM = 3100;
@@ -624,7 +594,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==9)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque10;
+                            maxTorque = 3900;
                             minRPM = 2800;
                             maxRPM = 7800;
                             shiftDownRPM = 3300;
@@ -634,7 +604,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else if (mycar==10)
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque =(int) maxTorque11;
+                            maxTorque = 4000;
                             minRPM = 3000;
                             maxRPM = 8000;
                             shiftDownRPM = 3500;
@@ -644,7 +614,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                         else 
                         {
                         	 GetComponent<Rigidbody>().mass = 3000f;
-                            maxTorque = (int)maxTorque12;
+                            maxTorque = 6000;
                             minRPM = 1000;
                             maxRPM = 6000;
                             shiftDownRPM = 1500;
