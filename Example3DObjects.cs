@@ -19,7 +19,7 @@ public class Example3DObjects : UnityEngine.MonoBehaviour
 		xDist = maxXPos - minXPos;
 		xDistFactor = 1 / xDist;
 		if (!swipeCtrl)
-			swipeCtrl = (SwipeControl)gameObject.AddComponent(typeof(SwipeControl));
+			swipeCtrl = gameObject.AddComponent<SwipeControl>();
 		swipeCtrl.skipAutoSetup = true;
 		swipeCtrl.clickEdgeToSwitch = false;
 		swipeCtrl.SetMouseRect(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height));

@@ -7,7 +7,7 @@ public class ExamplePrevNext : UnityEngine.MonoBehaviour
 	public void Awake()
 	{
 		if (!swipeCtrl)
-			swipeCtrl = (SwipeControl)GetComponent("SwipeControl");
+			swipeCtrl = GetComponent<SwipeControl>();
 	}
 	public void OnGUI()
 	{

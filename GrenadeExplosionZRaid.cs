@@ -12,14 +12,14 @@ public class GrenadeExplosionZRaid : MonoBehaviour{
 	public GameObject explosionparticles;
 	
 	public void Start () {
-		Player = ((GameObject)GameObject.FindWithTag("Player"));
+		Player = GameObject.FindWithTag("Player");
 		// ExplodeinTime blasts after 1 second unless a direct hit came first; hitsomething makes
 		// sure only one explosion ever happens.
 		Destroy( gameObject , 8.0f);
 		
 		StartCoroutine( ExplodeinTime () );
 		
-		( ( Rigidbody )GetComponent( typeof(Rigidbody) ) ).velocity = transform.TransformDirection(Vector3.forward * 10);
+		GetComponent<Rigidbody>().velocity = transform.TransformDirection(Vector3.forward * 10);
 		 
 	}
 
@@ -64,7 +64,7 @@ public class GrenadeExplosionZRaid : MonoBehaviour{
 	public IEnumerator ExplodeinTime (){
 			yield return new WaitForSeconds (1);
 			if(!hitsomething){
-				( ( AudioSource )GetComponent( typeof(AudioSource) ) ).PlayOneShot(explode);
+				GetComponent<AudioSource>().PlayOneShot(explode);
 				Vector3 explosionPosition = transform.position;
 				Collider[] colliders = Physics.OverlapSphere(explosionPosition, explosionRadius);
 				

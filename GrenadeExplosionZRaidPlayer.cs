@@ -40,7 +40,7 @@ public class GrenadeExplosionZRaidPlayer : MonoBehaviour{
 		// Backup lifetime of 8 seconds in case the grenade never touches anything.
 		Destroy( gameObject , 8.0f);
 		
-		( ( Rigidbody )GetComponent( typeof(Rigidbody) ) ).velocity = transform.TransformDirection(Vector3.forward * 15);
+		GetComponent<Rigidbody>().velocity = transform.TransformDirection(Vector3.forward * 15);
 		 
 		mytr = transform;
 		
@@ -77,7 +77,7 @@ public class GrenadeExplosionZRaidPlayer : MonoBehaviour{
 				hitsomething = true;
 				
 				
-				( ( AudioSource )GetComponent( typeof(AudioSource) ) ).PlayOneShot(explode);
+				GetComponent<AudioSource>().PlayOneShot(explode);
 				Vector3 explosionPosition = transform.position;
 				// Range upgrade widens the blast: default 3 + 0.3 × 5 = 4.5 units.
 				Collider[] colliders = Physics.OverlapSphere(explosionPosition, explosionRadius + GrenadeLauncherRange * 5);

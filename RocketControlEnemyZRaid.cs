@@ -15,9 +15,9 @@ public class RocketControlEnemyZRaid : MonoBehaviour{
 	private float impulseForce = 20;
 
 	public void Start () {
-		Player = ((GameObject)GameObject.FindWithTag("Player"));
+		Player = GameObject.FindWithTag("Player");
 		
-		( ( Rigidbody )GetComponent( typeof(Rigidbody) ) ).AddForce(transform.forward * impulseForce ,ForceMode.Impulse);
+		GetComponent<Rigidbody>().AddForce(transform.forward * impulseForce ,ForceMode.Impulse);
 		
 		StartCoroutine( ExplodeinTime () );
 		 
@@ -28,7 +28,7 @@ public class RocketControlEnemyZRaid : MonoBehaviour{
 	public void Update () {
 	
 
-		( ( Rigidbody )GetComponent( typeof(Rigidbody) ) ).AddForce(transform.forward  * impulseForce * Time.deltaTime,ForceMode.Impulse);
+		GetComponent<Rigidbody>().AddForce(transform.forward  * impulseForce * Time.deltaTime,ForceMode.Impulse);
 		
 	}
 
@@ -70,7 +70,7 @@ public class RocketControlEnemyZRaid : MonoBehaviour{
 			yield return new WaitForSeconds (2);
 			if(!hitsomething){
 				hitsomething = true;
-				( ( AudioSource )GetComponent( typeof(AudioSource) ) ).PlayOneShot(explode);
+				GetComponent<AudioSource>().PlayOneShot(explode);
 				Vector3 explosionPosition = transform.position;
 				Collider[] colliders = Physics.OverlapSphere(explosionPosition, explosionRadius);
 				
