@@ -11,9 +11,9 @@ public class CarGrabTextures : MonoBehaviour
 	public virtual void Awake(){
 		// The integer overload excludes 12, so MyMaterial needs at least 12 textures.
 		randmaterial = UnityEngine.Random.Range(0, 12);
-        foreach (Renderer q in MyBody) 
+        foreach (Renderer body in MyBody) 
         {  
-            q.material.mainTexture = MyMaterial[randmaterial];
+            body.material.mainTexture = MyMaterial[randmaterial];
         }
 	}
 

@@ -12,8 +12,8 @@ public class CoinControl : MonoBehaviour
 	public float Y = 0;
 	
 	public float Z = 0;
-    private float fireRate = 1f;
-    private float nextFire;
+    private float checkRate = 1f;
+    private float nextCheck;
 
 	public bool IsCoin;
 	
@@ -38,8 +38,8 @@ public class CoinControl : MonoBehaviour
 	
 		// The distance check runs at most once per second. The object is removed once it is more
 		// than 10 units behind the player in z.
-		if(Time.time > nextFire) {
-		nextFire = Time.time + fireRate;
+		if(Time.time > nextCheck) {
+		nextCheck = Time.time + checkRate;
 		
 		if(Player.position.z-10 > MyTr.position.z)
 		{
