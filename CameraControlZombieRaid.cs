@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -12,7 +11,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 {
 	private RaycastHit hitInfo;
 
-	private Transform tr;
+	private Transform cameraTransform;
 
 	public AudioClip ShootingSound;
 
@@ -64,11 +63,11 @@ public class CameraControlZombieRaid : MonoBehaviour
 
 	private bool Ducking;
 
-	private Vector3 RayPos;
+	private Vector3 muzzle1RayStart;
 
-	private Vector3 RayPos2;
+	private Vector3 bodyRayStart;
 
-	private Vector3 RayPos3;
+	private Vector3 muzzle2RayStart;
 
 	public GameObject Shield;
 
@@ -95,19 +94,18 @@ public class CameraControlZombieRaid : MonoBehaviour
 	/// <summary>
 	/// Shared by the machine gun reload and the flame thrower. Reloading one delays the other.
 	/// </summary>
-	private float nextFire2;
+	private float nextFlameOrReload;
 
 	/// <summary>
-	/// Cooldown length for the shared stopTime timer is taken from the per-weapon rates instead.
-	/// This value is not read in the shown code.
+	/// Minimum time between machine gun shots. Shoot spaces nextMachineGunShot by it.
 	/// </summary>
-	private float fireRate3;
+	private float machineGunShotInterval;
 
 	/// <summary>
-	/// Time before which the machine gun may not fire again. It is spaced by fireRate3, so at most
+	/// Time before which the machine gun may not fire again. It is spaced by machineGunShotInterval, so at most
 	/// one shot goes out every 0.1 s.
 	/// </summary>
-	private float nextFire3;
+	private float nextMachineGunShot;
 
 	private bool shooting;
 
@@ -327,14 +325,14 @@ public class CameraControlZombieRaid : MonoBehaviour
 		fireRate = 0.25f;
 		smoothTime = 0.3f;
 		fireRate2 = 1.8f;
-		fireRate3 = 0.1f;
+		machineGunShotInterval = 0.1f;
 		zapNoise = Vector3.zero;
 	}
 
 	public virtual void Awake()
 	{
 		mytr = transform;
-		tr = MyCamera.gameObject.transform;
+		cameraTransform = MyCamera.gameObject.transform;
 		// These screen widths get a wider view, 80 degrees; every other resolution keeps the
 		// camera's own field of view.
 		if (Screen.width == 2732 || Screen.width == 2048 || Screen.width == 1024)
@@ -381,7 +379,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 			HealthCap += 2;
 		}
 		// Health starts full. It must come after the HealthCap bonuses are added.
-		Health = (float)HealthCap;
+		Health = HealthCap;
 		Weapon = 1;
 		Dashing = false;
 		robotanimstate = "Middle";
@@ -496,18 +494,18 @@ public class CameraControlZombieRaid : MonoBehaviour
 
 	public virtual void ShootFlame()
 	{
-		// Flame uses nextFire2, not stopTime. Its cooldown runs separately from the other special
-		// weapons but shares nextFire2 with the machine gun reload.
-		if (!(Time.time <= nextFire2) && FlameBullets > 0)
+		// Flame uses nextFlameOrReload, not stopTime. Its cooldown runs separately from the other special
+		// weapons but shares nextFlameOrReload with the machine gun reload.
+		if (!(Time.time <= nextFlameOrReload) && FlameBullets > 0)
 		{
 			FlameBullets--;
 			GameContrl.SendMessage("SetBullets", FlameBullets);
 			Reloading.SetActive(false);
 			OutOfAmmoLabel.SetActive(false);
-			nextFire2 = Time.time + FlameRate;
+			nextFlameOrReload = Time.time + FlameRate;
 			MyAudio.PlayOneShot(flamegunsnd);
 			// FlameOn makes Update sweep ShootCapsule every frame until about one second before
-			// nextFire2. With FlameRate 1.4, the flame burns for about 0.4 s of each 1.4 s cycle.
+			// nextFlameOrReload. With FlameRate 1.4, the flame burns for about 0.4 s of each 1.4 s cycle.
 			FlameOn = true;
 			Flame.SetActive(true);
 			if (!StickPessed)
@@ -517,7 +515,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 				RobotAnim.CrossFade("walk_shot_machine_gun");
 			}
 		}
-		else if (!(Time.time > nextFire2))
+		else if (!(Time.time > nextFlameOrReload))
 		{
 			Reloading.SetActive(true);
 		}
@@ -623,15 +621,15 @@ public class CameraControlZombieRaid : MonoBehaviour
 		if (Weapon == 1)
 		{
 			OutOfAmmoLabel.SetActive(false);
-			// The magazine holds 20. When it empties, the next trigger frame after nextFire2
+			// The magazine holds 20. When it empties, the next trigger frame after nextFlameOrReload
 			// refills it instantly and starts a MachineGunRate wait before the refill can happen
 			// again.
 			if (MachineGunBullets > 0)
 			{
 				Reloading.SetActive(false);
-				if (!(Time.time <= nextFire3))
+				if (!(Time.time <= nextMachineGunShot))
 				{
-					nextFire3 = Time.time + fireRate3;
+					nextMachineGunShot = Time.time + machineGunShotInterval;
 					MachineGunBullets--;
 					if (!StickPessed)
 					{
@@ -645,9 +643,9 @@ public class CameraControlZombieRaid : MonoBehaviour
 					ShootMachineGun();
 				}
 			}
-			else if (!(Time.time <= nextFire2))
+			else if (!(Time.time <= nextFlameOrReload))
 			{
-				nextFire2 = Time.time + MachineGunRate;
+				nextFlameOrReload = Time.time + MachineGunRate;
 				MachineGunBullets = 20;
 				if (!StickPessed)
 				{
@@ -742,7 +740,6 @@ public class CameraControlZombieRaid : MonoBehaviour
 
 	public virtual void ShootCapsule()
 	{
-		bool g = true;
 		if (Weapon == 2)
 		{
 			if (!StickPessed)
@@ -782,14 +779,14 @@ public class CameraControlZombieRaid : MonoBehaviour
 		{
 			RaycastHit hit = hits[i];
 			// Only non-kinematic bodies get a unit impulse pushing away from the player.
-			if ((bool)hit.collider.gameObject.GetComponent<Rigidbody>() && !hit.collider.gameObject.GetComponent<Rigidbody>().isKinematic)
+			if (hit.collider.gameObject.GetComponent<Rigidbody>() && !hit.collider.gameObject.GetComponent<Rigidbody>().isKinematic)
 			{
 				Vector3 dir = hit.collider.gameObject.transform.position - mytr.position;
 				hit.collider.gameObject.GetComponent<Rigidbody>().AddForceAtPosition(dir.normalized, hit.collider.gameObject.transform.position, ForceMode.Impulse);
 			}
 			// Comparing active to true skips targets that are already deactivated but still appear
 			// in the results.
-			if (hit.collider.gameObject.tag == "Zombie" && hit.collider.gameObject.active == g)
+			if (hit.collider.gameObject.tag == "Zombie" && hit.collider.gameObject.active == true)
 			{
 				hit.collider.gameObject.SendMessage("GotHit", WeaponDamage);
 				UnityEngine.Object.Instantiate(Blood, hit.point, Blood.transform.rotation);
@@ -804,19 +801,19 @@ public class CameraControlZombieRaid : MonoBehaviour
 					ResetMe();
 				}
 			}
-			else if (hit.collider.gameObject.tag == "Barrel" && hit.collider.gameObject.active == g)
+			else if (hit.collider.gameObject.tag == "Barrel" && hit.collider.gameObject.active == true)
 			{
 				hit.collider.gameObject.SendMessage("GotHit", WeaponDamage);
 				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
 			}
-			else if (hit.collider.gameObject.tag == "Drone" && hit.collider.gameObject.active == g)
+			else if (hit.collider.gameObject.tag == "Drone" && hit.collider.gameObject.active == true)
 			{
 				hit.collider.gameObject.SendMessage("GotHit", WeaponDamage);
 				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
 			}
-			else if (hit.collider.gameObject.tag == "Box" && hit.collider.gameObject.active == g)
+			else if (hit.collider.gameObject.tag == "Box" && hit.collider.gameObject.active == true)
 			{
 				Sparks.gameObject.transform.position = hit.point;
 				Sparks.Emit();
@@ -843,9 +840,9 @@ public class CameraControlZombieRaid : MonoBehaviour
 				// radius and range come from the last values set for weapon 6.
 				ShootCapsule();
 			}
-			// Ends the flame one second before nextFire2, so any FlameRate of 1 s or less gives no
+			// Ends the flame one second before nextFlameOrReload, so any FlameRate of 1 s or less gives no
 			// flame frames.
-			if (FlameOn && !(Time.time + 1 <= nextFire2))
+			if (FlameOn && !(Time.time + 1 <= nextFlameOrReload))
 			{
 				FlameOn = false;
 				Flame.SetActive(false);
@@ -893,7 +890,6 @@ public class CameraControlZombieRaid : MonoBehaviour
 
 	public virtual void ShootMachineGun()
 	{
-		bool c = true;
 		BullerPos = MuzPos01.position;
 		MyAudio.PlayOneShot(ShootingSound);
 		UnityEngine.Object.Instantiate(bullet, BullerPos, mytr.rotation);
@@ -903,22 +899,22 @@ public class CameraControlZombieRaid : MonoBehaviour
 		}
 		// Three rays are cast: both muzzles, and one from low in front of the body. The first ray
 		// that hits wins, and its result stays in hitInfo for GetHitInfo.
-		RayPos = MuzPos01.position;
-		RayPos3 = MuzPos02.position;
-		RayPos2 = mytr.position;
-		RayPos2.y = RayPos2.y - 1f;
-		RayPos2.z = RayPos2.z + 1f;
-		RayPos2.x = RayPos2.x + 0.2f;
+		muzzle1RayStart = MuzPos01.position;
+		muzzle2RayStart = MuzPos02.position;
+		bodyRayStart = mytr.position;
+		bodyRayStart.y = bodyRayStart.y - 1f;
+		bodyRayStart.z = bodyRayStart.z + 1f;
+		bodyRayStart.x = bodyRayStart.x + 0.2f;
 		// Range with the default upgrade: 20 + 0.25 * 5 = 21.25 units.
-		if (Physics.Raycast(RayPos, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask) || Physics.Raycast(RayPos2, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask) || Physics.Raycast(RayPos3, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask))
+		if (Physics.Raycast(muzzle1RayStart, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask) || Physics.Raycast(bodyRayStart, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask) || Physics.Raycast(muzzle2RayStart, mytr.forward, out hitInfo, 20f + MachineGunRange * 5f, MyLayerMask))
 		{
 			// Unlike the capsule shot, this pushes kinematic bodies as well.
-			if ((bool)hitInfo.collider.gameObject.GetComponent<Rigidbody>())
+			if (hitInfo.collider.gameObject.GetComponent<Rigidbody>())
 			{
 				Vector3 dir = hitInfo.collider.gameObject.transform.position - mytr.position;
 				hitInfo.collider.gameObject.GetComponent<Rigidbody>().AddForceAtPosition(dir.normalized, hitInfo.collider.gameObject.transform.position, ForceMode.Impulse);
 			}
-			if (hitInfo.collider.gameObject.tag == "Zombie" && hitInfo.collider.gameObject.active == c)
+			if (hitInfo.collider.gameObject.tag == "Zombie" && hitInfo.collider.gameObject.active == true)
 			{
 				hitInfo.collider.gameObject.SendMessage("GotHit", 1);
 				UnityEngine.Object.Instantiate(Blood, hitInfo.point, Blood.transform.rotation);
@@ -927,19 +923,19 @@ public class CameraControlZombieRaid : MonoBehaviour
 					ResetMe();
 				}
 			}
-			else if (hitInfo.collider.gameObject.tag == "Barrel" && hitInfo.collider.gameObject.active == c)
+			else if (hitInfo.collider.gameObject.tag == "Barrel" && hitInfo.collider.gameObject.active == true)
 			{
 				hitInfo.collider.gameObject.SendMessage("GotHit", 1);
 				Sparks.gameObject.transform.position = hitInfo.point;
 				Sparks.Emit();
 			}
-			else if (hitInfo.collider.gameObject.tag == "Drone" && hitInfo.collider.gameObject.active == c)
+			else if (hitInfo.collider.gameObject.tag == "Drone" && hitInfo.collider.gameObject.active == true)
 			{
 				hitInfo.collider.gameObject.SendMessage("GotHit", 1);
 				Sparks.gameObject.transform.position = hitInfo.point;
 				Sparks.Emit();
 			}
-			else if (hitInfo.collider.gameObject.tag == "Box" && hitInfo.collider.gameObject.active == c)
+			else if (hitInfo.collider.gameObject.tag == "Box" && hitInfo.collider.gameObject.active == true)
 			{
 				Sparks.gameObject.transform.position = hitInfo.point;
 				Sparks.Emit();
@@ -1022,8 +1018,8 @@ public class CameraControlZombieRaid : MonoBehaviour
 		{
 			EnergyLowSoundPlayed = false;
 		}
-		GameObject[] a;
-		GameObject[] gameObjects;
+		GameObject[] drones;
+		GameObject[] zombies;
 		if (!(Health > 0f) && !Dead)
 		{
 			MyAudio.PlayOneShot(DieSound);
@@ -1037,27 +1033,27 @@ public class CameraControlZombieRaid : MonoBehaviour
 			RobotAnim["death_01"].speed = 2f;
 			RobotAnim.Play("death_01");
 			MyCamera.GetComponent<AudioSource>().Stop();
-			a = null;
-			a = GameObject.FindGameObjectsWithTag("Drone");
-			if (a.Length > 0)
+			drones = null;
+			drones = GameObject.FindGameObjectsWithTag("Drone");
+			if (drones.Length > 0)
 			{
 				int i = 0;
 
-				while (i < a.Length)
+				while (i < drones.Length)
 				{
-					a[i].gameObject.SendMessage("GameOver", SendMessageOptions.DontRequireReceiver);
+					drones[i].gameObject.SendMessage("GameOver", SendMessageOptions.DontRequireReceiver);
 					i++;
 				}
 			}
-			gameObjects = null;
-			gameObjects = GameObject.FindGameObjectsWithTag("Zombie");
-			if (gameObjects.Length > 0)
+			zombies = null;
+			zombies = GameObject.FindGameObjectsWithTag("Zombie");
+			if (zombies.Length > 0)
 			{
 				int j = 0;
 
-				while (j < gameObjects.Length)
+				while (j < zombies.Length)
 				{
-					gameObjects[j].gameObject.SendMessage("GameOver", SendMessageOptions.DontRequireReceiver);
+					zombies[j].gameObject.SendMessage("GameOver", SendMessageOptions.DontRequireReceiver);
 					j++;
 				}
 			}
@@ -1071,32 +1067,32 @@ public class CameraControlZombieRaid : MonoBehaviour
 	{
 		Dead = false;
 		// Revives at full HealthCap, including any cap gained from pickups this session.
-		Health = (float)HealthCap;
+		Health = HealthCap;
 		MyCamera.GetComponent<AudioSource>().Play();
-		GameObject[] a = null;
-		a = GameObject.FindGameObjectsWithTag("Zombie");
-		GameObject[] b;
-		if (a.Length > 0)
+		GameObject[] zombies = null;
+		zombies = GameObject.FindGameObjectsWithTag("Zombie");
+		GameObject[] drones;
+		if (zombies.Length > 0)
 		{
 			int i = 0;
 
-			while (i < a.Length)
+			while (i < zombies.Length)
 			{
 				// Unlike the drone call, this uses the default options. Unity logs an error for
 				// any zombie without a Continue handler.
-				a[i].gameObject.SendMessage("Continue");
+				zombies[i].gameObject.SendMessage("Continue");
 				i++;
 			}
 		}
-		b = null;
-		b = GameObject.FindGameObjectsWithTag("Drone");
-		if (b.Length > 0)
+		drones = null;
+		drones = GameObject.FindGameObjectsWithTag("Drone");
+		if (drones.Length > 0)
 		{
 			int j = 0;
 
-			while (j < b.Length)
+			while (j < drones.Length)
 			{
-				b[j].gameObject.SendMessage("Continue", SendMessageOptions.DontRequireReceiver);
+				drones[j].gameObject.SendMessage("Continue", SendMessageOptions.DontRequireReceiver);
 				j++;
 			}
 		}
@@ -1220,10 +1216,10 @@ public class CameraControlZombieRaid : MonoBehaviour
 			UnityEngine.Object.Destroy(other.GetComponent<Collider>().gameObject);
 			// Heals half the cap with integer division, clamped to the cap. With cap 15 it heals
 			// 7. The message sends the unclamped amount.
-			Health += (float)(HealthCap / 2);
-			if (!(Health <= (float)HealthCap))
+			Health += HealthCap / 2;
+			if (!(Health <= HealthCap))
 			{
-				Health = (float)HealthCap;
+				Health = HealthCap;
 			}
 			GameContrl.SendMessage("IncreaseHealth", HealthCap / 2);
 			MyAudio.PlayOneShot(GotHealthSound);
@@ -1379,7 +1375,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 		SpotedZombieCount++;
 		GameContrl.SendMessage("ZombieCount", 1);
 		MyAnimation.SetInteger("ZombieCount", SpotedZombieCount);
-		MonoBehaviour.print(RuntimeServices.op_Addition("Spotted Zombie Cur Count is ", SpotedZombieCount));
+		MonoBehaviour.print("Spotted Zombie Cur Count is " + SpotedZombieCount);
 		// The spotted voice plays only if nothing else is playing and at least 5 s have passed
 		// since it last played.
 		if (!MyAudio.isPlaying && !(Time.time <= SpottingTimer))
@@ -1399,7 +1395,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 		MyAnimation.SetBool("SpotedZombies", true);
 		SpotedZombies = true;
 		MyCamera.gameObject.SendMessage("SpotZombie", val);
-		MonoBehaviour.print(RuntimeServices.op_Addition("Spotted Vehicle Cur Count is ", SpotedZombieCount));
+		MonoBehaviour.print("Spotted Vehicle Cur Count is " + SpotedZombieCount);
 		MyAnimation.SetBool("Ducking", true);
 		Ducking = true;
 		GameContrl.SendMessage("Cover", true);
@@ -1504,21 +1500,21 @@ public class CameraControlZombieRaid : MonoBehaviour
 	{
 		// Stored values are cooldowns in seconds. When no key is stored, the defaults apply.
 		MachineGunRate = !PlayerPrefs.HasKey("MachineGunRate") ? 2.5f : PlayerPrefs.GetFloat("MachineGunRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("MachineGunRate ", MachineGunRate));
+		MonoBehaviour.print("MachineGunRate " + MachineGunRate);
 		RifleRate = !PlayerPrefs.HasKey("RifleRate") ? 2.2f : PlayerPrefs.GetFloat("RifleRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("RifleRate ", RifleRate));
+		MonoBehaviour.print("RifleRate " + RifleRate);
 		ShotGunRate = !PlayerPrefs.HasKey("ShotGunRate") ? 2f : PlayerPrefs.GetFloat("ShotGunRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("ShotGunRate ", ShotGunRate));
+		MonoBehaviour.print("ShotGunRate " + ShotGunRate);
 		SniperRate = !PlayerPrefs.HasKey("SniperRate") ? 1.8f : PlayerPrefs.GetFloat("SniperRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("SniperRate ", SniperRate));
+		MonoBehaviour.print("SniperRate " + SniperRate);
 		GrenadeRate = !PlayerPrefs.HasKey("GrenadeRate") ? 2f : PlayerPrefs.GetFloat("GrenadeRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("GrenadeRate ", GrenadeRate));
+		MonoBehaviour.print("GrenadeRate " + GrenadeRate);
 		FlameRate = !PlayerPrefs.HasKey("FlameRate") ? 1.4f : PlayerPrefs.GetFloat("FlameRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("FlameRate ", FlameRate));
+		MonoBehaviour.print("FlameRate " + FlameRate);
 		RocketRate = !PlayerPrefs.HasKey("RocketRate") ? 2f : PlayerPrefs.GetFloat("RocketRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("RocketRate ", RocketRate));
+		MonoBehaviour.print("RocketRate " + RocketRate);
 		EnergyRate = !PlayerPrefs.HasKey("EnergyRate") ? 2.5f : PlayerPrefs.GetFloat("EnergyRate");
-		MonoBehaviour.print(RuntimeServices.op_Addition("EnergyRate ", EnergyRate));
+		MonoBehaviour.print("EnergyRate " + EnergyRate);
 	}
 
 	public virtual void GetGunUpgrades()

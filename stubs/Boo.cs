@@ -5,7 +5,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, object rhs) => lhs + rhs;
 		public static bool UnboxBoolean(object value) => (bool)value;
 		public static object Coerce(object value, Type toType) => value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
 	}
