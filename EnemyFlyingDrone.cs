@@ -328,14 +328,13 @@ public class EnemyFlyingDrone : MonoBehaviour
                 MyTr.position = new Vector3(Mathf.Lerp(MyTr.position.x, WantedPosX, Time.deltaTime * Speed), 1.7f, Mathf.Lerp(MyTr.position.z, WantedPosZ, Time.deltaTime * Speed)); //sets a new position to move to. We move on X and move on Z towards WantedPosZ (moving forward).
 
                 //rotate towards player
-                var rotation = Quaternion.LookRotation(Player.position); //first look to Player.
-                // The body aims adjustFactor below the target, while GunPoint at 979 aims
+                // The body aims adjustFactor below the target, while GunPoint aims
                 // adjustFactor above it. With adjustFactor 2, that is 2 units below and 2 units
                 // above the target's pivot.
                 Vector3 relativePos = Player.position + Vector3.up * -adjustFactor - MyTr.position;
-                Quaternion rotation2 = Quaternion.LookRotation(relativePos); // the target looking at player.
+                Quaternion targetRotation = Quaternion.LookRotation(relativePos); // the target looking at player.
                 // The turn rate is capped at 80 degrees per second.
-                MyTr.rotation = Quaternion.RotateTowards(MyTr.rotation, rotation2, Time.deltaTime * 80);
+                MyTr.rotation = Quaternion.RotateTowards(MyTr.rotation, targetRotation, Time.deltaTime * 80);
 
                 dist = Vector3.Distance(Player.position, MyTr.position);
                 // && binds tighter than ||, so both halves need the same range, not-dead and
@@ -375,9 +374,8 @@ public class EnemyFlyingDrone : MonoBehaviour
             {
                 print("hitInfo.collider.gameObject.tag " + hitInfo.collider.gameObject.tag); // whatever tag you are looking for
 
-                Vector3 forward = GunPoint.TransformDirection(Vector3.forward) * 40;
                 // The debug ray lasts one frame and only shows in the Scene view.
-                Debug.DrawRay(GunPoint.position, forward, Color.red);
+                Debug.DrawRay(GunPoint.position, GunPoint.TransformDirection(Vector3.forward) * 40, Color.red);
 
                 if (hitInfo.collider.gameObject.tag == "Player") //if we hit player.
                 {
@@ -389,9 +387,9 @@ public class EnemyFlyingDrone : MonoBehaviour
                     {
                         relativePos = Player.position - MyTr.position;
 
-                        var GunShootMuzzleGO = Instantiate(GunShotMuzzle, GunPoint.position, GunShotMuzzle.transform.rotation);
+                        Instantiate(GunShotMuzzle, GunPoint.position, GunShotMuzzle.transform.rotation);
 
-                        var GunBullet = Instantiate(bullet, GunPoint.position, GunPoint.rotation) as GameObject;
+                        Instantiate(bullet, GunPoint.position, GunPoint.rotation);
 
                         MyAudio.PlayOneShot(ShotSound);
 

@@ -47,12 +47,12 @@ public class FirstPersonControlZombieRaid : MonoBehaviour{
 	public int DeathAnim;
 	public int WalkAnim;
 	
-	private float fireRate = 2f;
-	private float nextFire;
+	private float attackRate = 2f;
+	private float nextAttack;
 	
 	
 	public void Awake () {
-		Player = ((Transform)GameObject.FindWithTag("Player").GetComponent( typeof(Transform) ));
+		Player = GameObject.FindWithTag("Player").GetComponent<Transform>();
 	}
 	
 	public void Start () {
@@ -309,8 +309,8 @@ public class FirstPersonControlZombieRaid : MonoBehaviour{
 		}
 		
 		
-		thisTransform = ((Transform)GetComponent( typeof(Transform) ));
-		character = ((CharacterController)GetComponent( typeof(CharacterController) ));
+		thisTransform = GetComponent<Transform>();
+		character = GetComponent<CharacterController>();
 		
 		// Moving to the spawn point happens before the agent is fetched, so the first
 		// SetDestination starts from the spawn position.
@@ -319,7 +319,7 @@ public class FirstPersonControlZombieRaid : MonoBehaviour{
 			thisTransform.position = myPlayerSpawn.transform.position;
 		}
 		
-		myNavMesh = ((NavMeshAgent) thisTransform.GetComponent( typeof(NavMeshAgent) ));
+		myNavMesh = thisTransform.GetComponent<NavMeshAgent>();
 		// Needs Player from Awake; Awake throws if no object carries the "Player" tag.
 		myNavMesh.SetDestination(Player.position);
 	}
@@ -356,10 +356,10 @@ public class FirstPersonControlZombieRaid : MonoBehaviour{
 			   	}
 			    else if (!Dead && dist <= 3.5) {
 			    	MyAnim.Play(mYHitting);
-			    	// fireRate of 2 limits the player to one GotHit message of 1 damage every 2
+			    	// attackRate of 2 limits the player to one GotHit message of 1 damage every 2
 			    	// seconds while in attack range.
-			    	if (Time.time > nextFire) {
-						nextFire = Time.time + fireRate;
+			    	if (Time.time > nextAttack) {
+						nextAttack = Time.time + attackRate;
 			    		Player.gameObject.SendMessage("GotHit", 1);
 					}
 			    }

@@ -41,7 +41,7 @@ public GameObject     ExtraItem02;
 
           public GameObject JetPackFire; //jetback charachter jet engine
 public       Animation     MyAnimation;
- int g;
+ int animRoll;
    string     whichAnim;
   int     shootrange;
   float   DamageRange; 
@@ -57,7 +57,7 @@ public ParticleEmitter     GunShotMuzzle02;
 
               Vector3 zapNoise = Vector3.zero;
  public float smoothTime = 0.3F;
-          float yVelocity = 0.0F;
+          float xVelocity = 0.0F;
 
     float newPosition;
     /// <summary>
@@ -91,8 +91,8 @@ public ParticleEmitter     GunShotMuzzle02;
   public LayerMask MyLayerMask; 
           bool ShootingNow; 
   public GameObject FlameFire;   //hit player
-      float    PrevPlayerZPos;
-      float    CurPlayerZPos;
+      float    PrevPlayerXPos;
+      float    CurPlayerXPos;
  public bool IamMiniMarine;
  public bool IamMarine;
  public bool IamTrooper;
@@ -140,16 +140,16 @@ public ParticleEmitter     GunShotMuzzle02;
 		MyAnimation = GetComponent("Animation") as Animation;
 		 
 				// Integer roll 0–9: 0–3 idle_01, 4–6 idle_02, 7–9 idle_03.
-				g= Random.Range(0, 10);//for some idle rabdomnes sake
-						if(g<=3)
+				animRoll= Random.Range(0, 10);//for some idle rabdomnes sake
+						if(animRoll<=3)
 						{
 						whichAnim="idle_01";
 						}else
-						if (g<=6)
+						if (animRoll<=6)
 						{
 						whichAnim="idle_02";
 						}else
-						if(g>6)
+						if(animRoll>6)
 						{
 						whichAnim="idle_03";
 						}
@@ -439,7 +439,7 @@ public ParticleEmitter     GunShotMuzzle02;
                         MyAnimation.wrapMode=WrapMode.Once;
 				// Stores the player's x at the moment of firing. The delayed hit checks compare it
 				// with x later, so a sideways move larger than their tolerance counts as a dodge.
-				PrevPlayerZPos=Player.position.x;//for prooving if dodged or not
+				PrevPlayerXPos=Player.position.x;//for prooving if dodged or not
 				if (Bazoca == 7) {
                                         whichAnim = "shot_rocket _launcher";
                                         MyAnimation["shot_rocket _launcher"].speed = 1;
@@ -646,14 +646,14 @@ public ParticleEmitter     GunShotMuzzle02;
 				MyAnimation.wrapMode = WrapMode.Loop;
 				// The smoothing velocity drives playback speed, so the walk cycle slows as the
 				// target x is neared.
-				MyAnimation[whichAnim].speed =yVelocity;
+				MyAnimation[whichAnim].speed =xVelocity;
 				MyAnimation.CrossFade(whichAnim);
 				
 			
 		} else {
 			whichAnim="walk_right45";
 				MyAnimation.wrapMode = WrapMode.Loop;
-				MyAnimation[whichAnim].speed =-yVelocity;
+				MyAnimation[whichAnim].speed =-xVelocity;
 				MyAnimation.CrossFade(whichAnim);
 	}
 			// SmoothDamp only eases toward its target, so flipping at ±3.8 rather than ±3.9 makes
@@ -665,9 +665,9 @@ public ParticleEmitter     GunShotMuzzle02;
 					if(Tr.position.x<=-3.8f && movetopos==-3.9f){
 							movetopos = 3.9f;
 					}
-			// smoothTime 0.3 sets how quickly x eases toward ±3.9. yVelocity carries the velocity
+			// smoothTime 0.3 sets how quickly x eases toward ±3.9. xVelocity carries the velocity
 			// between frames.
-			newPosition = Mathf.SmoothDamp(Tr.position.x, movetopos, ref yVelocity, smoothTime);
+			newPosition = Mathf.SmoothDamp(Tr.position.x, movetopos, ref xVelocity, smoothTime);
             Tr.position = new Vector3(newPosition, Tr.position.y, Tr.position.z);
 
 			if(Bazoca==6){
@@ -685,7 +685,7 @@ if ((Bazoca==9||Bazoca==10)){//mini marine slow move left to right
 					if(Tr.position.x<=-3.8f){
 							movetopos = 3.9f;
 					}
-			newPosition = Mathf.SmoothDamp(Tr.position.x, movetopos, ref yVelocity, smoothTime);
+			newPosition = Mathf.SmoothDamp(Tr.position.x, movetopos, ref xVelocity, smoothTime);
             Tr.position = new Vector3(newPosition, Tr.position.y, Tr.position.z);
 
 	}
@@ -837,11 +837,11 @@ else
 	{
                   yield return new WaitForSeconds(MyAnimation[whichAnim].length/10);
 						 if(!Dead){
-						 CurPlayerZPos=Player.position.x;
+						 CurPlayerXPos=Player.position.x;
                          if (Bazoca == 8 || Bazoca == 6) {
-				if(Mathf.Abs( PrevPlayerZPos-CurPlayerZPos)<=0.5)
+				if(Mathf.Abs( PrevPlayerXPos-CurPlayerXPos)<=0.5)
 				{
-			Player.gameObject.SendMessage("GotHit",(int)DamageValue);
+			Player.gameObject.SendMessage("GotHit",DamageValue);
 			}
 			 
 						 }
@@ -867,13 +867,13 @@ else
 	{
                   yield return new WaitForSeconds(MyAnimation[whichAnim].length/10);
 						 if(!Dead){
-						 CurPlayerZPos=Player.position.x;
-						print("CurPlayerPos "+CurPlayerZPos+"  PrevPlayerPos "+PrevPlayerZPos);
+						 CurPlayerXPos=Player.position.x;
+						print("CurPlayerPos "+CurPlayerXPos+"  PrevPlayerPos "+PrevPlayerXPos);
                         
-				if(Mathf.Abs( PrevPlayerZPos-CurPlayerZPos)<=0.5)
+				if(Mathf.Abs( PrevPlayerXPos-CurPlayerXPos)<=0.5)
 				{
 			//punch
-			Player.gameObject.SendMessage("GotHit",(int)DamageValue);
+			Player.gameObject.SendMessage("GotHit",DamageValue);
 			}
 			 
 							ShootingNow=false;	 
@@ -888,13 +888,13 @@ else
 	{
                   yield return new WaitForSeconds(MyAnimation[whichAnim].length/3);
 						 if(!Dead){
-						 CurPlayerZPos=Player.position.x;
-						print("CurPlayerPos "+CurPlayerZPos+"  PrevPlayerPos "+PrevPlayerZPos);
+						 CurPlayerXPos=Player.position.x;
+						print("CurPlayerPos "+CurPlayerXPos+"  PrevPlayerPos "+PrevPlayerXPos);
                         
-				if(Mathf.Abs( PrevPlayerZPos-CurPlayerZPos)<=2)
+				if(Mathf.Abs( PrevPlayerXPos-CurPlayerXPos)<=2)
 				{
 			//axe
-			Player.gameObject.SendMessage("GotHit",(int)DamageValue);
+			Player.gameObject.SendMessage("GotHit",DamageValue);
 			}
 			 
 							ShootingNow=false;	 
@@ -908,13 +908,13 @@ else
 	{
                   yield return new WaitForSeconds(MyAnimation[whichAnim].length/1.5f);
 						 if(!Dead){
-						 CurPlayerZPos=Player.position.x;
-						print("CurPlayerPos "+CurPlayerZPos+"  PrevPlayerPos "+PrevPlayerZPos);
+						 CurPlayerXPos=Player.position.x;
+						print("CurPlayerPos "+CurPlayerXPos+"  PrevPlayerPos "+PrevPlayerXPos);
 						MyAudio.PlayOneShot(GrenadeSound);
-				if(Mathf.Abs( PrevPlayerZPos-CurPlayerZPos)<=1)
+				if(Mathf.Abs( PrevPlayerXPos-CurPlayerXPos)<=1)
 				{
 			//hammer
-			Player.gameObject.SendMessage("GotHit",(int)DamageValue);
+			Player.gameObject.SendMessage("GotHit",DamageValue);
 			}
 			 
 							ShootingNow=false;	 
@@ -927,7 +927,7 @@ else
 	IEnumerator WaitForDamage2() //check if player hit 2
 	{
 					yield return new WaitForSeconds(MyAnimation[whichAnim].length/8);
-					 print("CurPlayerPos "+CurPlayerZPos+"  PrevPlayerPos "+PrevPlayerZPos);
+					 print("CurPlayerPos "+CurPlayerXPos+"  PrevPlayerPos "+PrevPlayerXPos);
 							ShootingNow=false;	 
 						 }
 
@@ -947,12 +947,12 @@ else
 		Dead=true;
 		 
 				// The ragdoll is destroyed 10 s later.
-				GameObject  Tempside = Instantiate (myRagDoll, Tr.position, Tr.rotation) as GameObject;
+				GameObject  ragdoll = Instantiate (myRagDoll, Tr.position, Tr.rotation) as GameObject;
 				 
        
 				
            
-                        // This local g shadows the field. With every weapon unlocked, 0–6 drop
+                        // With every weapon unlocked, 0–6 drop
                         // Pickups[3]–[9], 7–8 drop Pickups[2], 9 drops Pickups[1] and 10–19 drop
                         // Pickups[0]. A locked weapon passes its roll to the next unlocked one.
                         // For example, g=0 with only the shotgun unlocked drops Pickups[4]. When
@@ -1002,7 +1002,7 @@ else
 						
 				Player.SendMessage("CoinCollect",EarnCoinValue);
 				Player.SendMessage("Kills");
-				Destroy (Tempside.gameObject, 10);
+				Destroy (ragdoll.gameObject, 10);
 
 
 				// Only the first matching flag is reported. DontRequireReceiver avoids an error
@@ -1044,16 +1044,16 @@ else
 	{
 						Dead=true;
 
-						           g=Random.Range(0, 15);
-						if(g<=5)
+						           animRoll=Random.Range(0, 15);
+						if(animRoll<=5)
 						{
 						whichAnim="idle_01";
 						}else
-						if (g<=10)
+						if (animRoll<=10)
 						{
 						whichAnim="idle_02";
 						}else
-						if(g>10)
+						if(animRoll>10)
 						{
 						whichAnim="idle_03";
 						}
@@ -1070,23 +1070,23 @@ else
 						}else
 						if(Bazoca==1)
 						{
-						if(g<=3)
+						if(animRoll<=3)
 						{
 						whichAnim="emoution-1";
 						TurnLeft=true;
 
 						} else
-						if(g<=6)
+						if(animRoll<=6)
 						{
 						whichAnim="emoution-2";
 						TurnLeft=true;
 						} else
-						if(g<=9)
+						if(animRoll<=9)
 						{
 						whichAnim="emoution-3";
 						TurnLeft=true;
 						} else 
-						if(g<=12)
+						if(animRoll<=12)
 						{
 						whichAnim="emoution-4";
 						TurnLeft=true;

@@ -32,7 +32,7 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 	public GameObject JetPackFire;
 	public Animation MyAnimation;
 
-	int g;
+	int animRoll;
 	string whichAnim;
 	int shootrange;
 	Vector3 zapNoise = Vector3.zero;
@@ -73,12 +73,12 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 		Health = 0;
 		fireRate = Random.Range (1f, 2f);
 		MyAnimation = (Animation)GetComponent ("Animation");
-		// Random.Range with ints excludes the max, so g is 0..9: idle_01 4/10, idle_02 3/10,
+		// Random.Range with ints excludes the max, so animRoll is 0..9: idle_01 4/10, idle_02 3/10,
 		// idle_03 3/10.
-		g = Random.Range (0, 10);
-		if (g <= 3) {
+		animRoll = Random.Range (0, 10);
+		if (animRoll <= 3) {
 			whichAnim = "idle_01";
-		} else if (g <= 6) {
+		} else if (animRoll <= 6) {
 			whichAnim = "idle_02";
 		} else {
 
@@ -262,7 +262,7 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 						Player.gameObject.SendMessage ("GotHit", DamageValue);
 					}
 					if (Bazoca == "MiniMarine" && dist <= shootrange) {
-						g = Random.Range (0, 10);
+						animRoll = Random.Range (0, 10);
 						Player.gameObject.SendMessage ("GotHit", DamageValue);
 					}
 				}
@@ -326,7 +326,6 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 		if (Health >= MyHealth && !Dead) {
 			Dead = true;
 			GameObject Body = Instantiate (myRagDoll, Tr.position, Tr.rotation) as GameObject;
-			Rigidbody obj = Body.gameObject.GetComponentInChildren<Rigidbody> ();
 			Health = 0;
 			GetComponent<AudioSource> ().PlayOneShot (DieSound);
 			Player.SendMessage ("CoinCollect", EarnCoinValue);
@@ -337,16 +336,16 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Setting Dead stops chasing and shooting. g is 0..14: idle_01 6/15, idle_02 5/15, idle_03
+	/// Setting Dead stops chasing and shooting. animRoll is 0..14: idle_01 6/15, idle_02 5/15, idle_03
 	/// 4/15.
 	/// </summary>
 	void GameOver ()
 	{
 		Dead = true;
-		g = Random.Range (0, 15);
-		if (g <= 5) {
+		animRoll = Random.Range (0, 15);
+		if (animRoll <= 5) {
 			whichAnim = "idle_01";
-		} else if (g <= 10) {
+		} else if (animRoll <= 10) {
 			whichAnim = "idle_02";
 		} else {
 			whichAnim = "idle_03";
@@ -357,16 +356,16 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 			MyAnimation.Play (whichAnim);
 		} else if (Bazoca == "MiniMarine") {
 			// MiniMarine: emotes for 0–12, dance for 13–14.
-			if (g <= 3) {
+			if (animRoll <= 3) {
 				whichAnim = "emoution-1";
 				TurnLeft = true;
-			} else if (g <= 6) {
+			} else if (animRoll <= 6) {
 				whichAnim = "emoution-2";
 				TurnLeft = true;
-			} else if (g <= 9) {
+			} else if (animRoll <= 9) {
 				whichAnim = "emoution-3";
 				TurnLeft = true;
-			} else if (g <= 12) {
+			} else if (animRoll <= 12) {
 				whichAnim = "emoution-4";
 				TurnLeft = true;
 			} else {
