@@ -154,7 +154,7 @@ public class CarEnemyMultiPlayer : MonoBehaviour
                 go.transform.position = wheel.graphic.position;               
                 // Each collider sits at its wheel graphic's position but under the car root, so
                 // suspension and ground hits are measured from where the visible wheel starts.
-                wheel.coll = go.AddComponent(typeof(WheelCollider)) as WheelCollider;//UnityEngine wheelCollider script is called coll
+                wheel.coll = go.AddComponent<WheelCollider>();//UnityEngine wheelCollider script is called coll
                 wheel.coll.suspensionDistance = suspensionDistance;
                 // add more suspension settings ability if you wish     
                 // suspensionSpring is a struct, so it is copied, edited and assigned back; editing

@@ -137,7 +137,7 @@ public ParticleEmitter     GunShotMuzzle02;
                	Health = 0;
 
             
-		MyAnimation = GetComponent("Animation") as Animation;
+		MyAnimation = GetComponent<Animation>();
 		 
 				// Integer roll 0–9: 0–3 idle_01, 4–6 idle_02, 7–9 idle_03.
 				animRoll= Random.Range(0, 10);//for some idle rabdomnes sake

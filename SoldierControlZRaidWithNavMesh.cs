@@ -72,7 +72,7 @@ public class SoldierControlZRaidWithNavMesh : MonoBehaviour
 		// Health counts damage taken upward from 0; the enemy dies once it reaches MyHealth.
 		Health = 0;
 		fireRate = Random.Range (1f, 2f);
-		MyAnimation = (Animation)GetComponent ("Animation");
+		MyAnimation = GetComponent<Animation> ();
 		// Random.Range with ints excludes the max, so animRoll is 0..9: idle_01 4/10, idle_02 3/10,
 		// idle_03 3/10.
 		animRoll = Random.Range (0, 10);
