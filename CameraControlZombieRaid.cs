@@ -882,7 +882,7 @@ public class CameraControlZombieRaid : MonoBehaviour
 					// Defaults: (int)(9 + 1.8) = 10 damage and 20 + 4.5 = 24.5 units of x-range
 					// for the zap chain.
 					WeaponRange = 20f + EnergyWeaponRange * 5f;
-					StartCoroutine_Auto(ShootEnergy());
+					StartCoroutine(ShootEnergy());
 				}
 			}
 		}
